@@ -1,0 +1,17 @@
+using VelroLin.Common.Attributes;
+using System.ComponentModel;
+
+namespace VelraRel.Model;
+
+[EntityEnum]
+public enum CustomerType
+{
+    [Description("Unknown")]
+    Unknown,
+    [Description("Seller")]
+    Seller,
+    [Description("Buyer")]
+    Buyer,
+    [Description("Both")]
+    Both
+}
