@@ -4,8 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.AspNetCore.Identity;
 using NpgsqlTypes;
 using VelroLin.Odata.Attributes;
-using VelroLin.Odata.Metadata;
-using VelroLin.Odata.Primitives;
 
 namespace VelraRel.Model
 {

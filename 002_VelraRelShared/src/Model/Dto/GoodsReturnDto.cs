@@ -6,7 +6,6 @@ namespace VelraRel.Shared.Dto;
 public partial class GoodsReturnDto : ObservableValidator
 {
     [ObservableProperty] private long goodsReturnID;
-    [ObservableProperty] private DateTimeOffset created;
     [ObservableProperty] private long customerId;
     [ObservableProperty] private PackagingType packagingTypeId;
     [ObservableProperty] private ReturnAction returnActionId;
@@ -16,7 +15,6 @@ public partial class GoodsReturnDto : ObservableValidator
     [ObservableProperty] private string returnReason;
     [ObservableProperty] private ProductAction productActionId;
     [ObservableProperty] private long authoriserId;
-    [ObservableProperty] private long cashierSessionId;
     [ObservableProperty] private ReEmbursementType reEmbursementType;
     [ObservableProperty] private decimal? amountDisbursed;
     [ObservableProperty] private string noteNumber;

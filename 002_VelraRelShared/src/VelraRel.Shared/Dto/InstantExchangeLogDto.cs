@@ -4,8 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Text.Json.Serialization;
 using CommunityToolkit.Mvvm.ComponentModel;
 using VelraRel.Model;
-using VelroLin.Common.Models;
-using VelroLin.EntityFramework.Models;
 
 namespace VelraRel.Shared.Dto;
 public partial class InstantExchangeLogDto : ObservableObject

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using VelraRel.Model.Interfaces;
 
 namespace VelraRel.Model.Abstracts;
 

@@ -11,5 +11,7 @@ public enum BuyshopTransType
     [Description("Outright")]
     Outright,
     [Description("SSB")]
-    SSB
+    SSB,
+    [Description("Buy")]
+    Buy
 }

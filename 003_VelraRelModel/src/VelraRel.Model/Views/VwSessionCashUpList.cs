@@ -1,4 +1,3 @@
-using VelraRel.Model.Interfaces;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Identity;
-using VelraRel.Model.Custom;
 using VelroLin.Odata.Attributes;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,7 @@
+namespace VelraRel.Shared.Enumerations
+{
+    public enum StockAgeCategory
+    {
+        NotSet = 0
+    }
+}

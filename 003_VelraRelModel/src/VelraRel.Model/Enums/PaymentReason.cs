@@ -1,0 +1,11 @@
+using VelroLin.Common.Attributes;
+using System.ComponentModel;
+
+namespace VelraRel.Model;
+
+[EntityEnum]
+public enum PaymentReason
+{
+    [Description("Not Set")]
+    NotSet = 0
+}
