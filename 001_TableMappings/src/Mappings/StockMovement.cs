@@ -65,18 +65,18 @@ class StockMovement : IMappingDefinition, IStatistics
     public StockMovement()
     {
         ColumnConversions = [
-            new (SourceColumnName: "stock_movement_id", DestinationColumnName: "Stock_Movement_ID"),
-            new (SourceColumnName: "movement_date", DestinationColumnName: "Movement_Date"),
-            new (SourceColumnName: "item_stock_type_id", DestinationColumnName: "Item_Stock_Type_ID", ConverterDelegate: inData =>
+            new (sourceColumnName: "stock_movement_id", targetColumnName: "Stock_Movement_ID"),
+            new (sourceColumnName: "movement_date", targetColumnName: "Movement_Date"),
+            new (sourceColumnName: "item_stock_type_id", targetColumnName: "Item_Stock_Type_ID", transformFunc: inData =>
             {
                 ItemStockType? itemStockType = inData == null ? null : (Enum.TryParse<ItemStockType>(inData.ToString(), true, out ItemStockType tmpDis) ? tmpDis : null);
                 return itemStockType == null ? "NULL" : ExportHandler._convertItemStockType(itemStockType.Value);
             }
             ),
-            new (SourceColumnName: "stock_in", DestinationColumnName: "Stock_In"),
-            new (SourceColumnName: "stock_out", DestinationColumnName: "Stock_Out"),
-            new (SourceColumnName: "source_document_id", DestinationColumnName: "Source_Document_ID"),
-            new (SourceColumnName: "source_document_type_id", DestinationColumnName: "Source_Document_Type_ID", ConverterDelegate: inData =>
+            new (sourceColumnName: "stock_in", targetColumnName: "Stock_In"),
+            new (sourceColumnName: "stock_out", targetColumnName: "Stock_Out"),
+            new (sourceColumnName: "source_document_id", targetColumnName: "Source_Document_ID"),
+            new (sourceColumnName: "source_document_type_id", targetColumnName: "Source_Document_Type_ID", transformFunc: inData =>
             {
                 if (inData == null) return "NULL";
                 SourceDocumentType? itemStockType = inData == null ? null : (Enum.TryParse<SourceDocumentType>(inData.ToString(), true, out SourceDocumentType tmpDis) ? tmpDis : null);
@@ -138,10 +138,10 @@ class StockMovement : IMappingDefinition, IStatistics
                     _ => "NULL"
                 };
             }),
-            new (SourceColumnName: "reason", DestinationColumnName: "Reason"),
-            new (SourceColumnName: "notes", DestinationColumnName: "Notes"),
-            new (SourceColumnName: "application_user_id", DestinationColumnName: "System_User_ID",
-                ConverterDelegate: inData =>
+            new (sourceColumnName: "reason", targetColumnName: "Reason"),
+            new (sourceColumnName: "notes", targetColumnName: "Notes"),
+            new (sourceColumnName: "application_user_id", targetColumnName: "System_User_ID",
+                transformFunc: inData =>
                 {
                     if (inData == null) return null;
                      var key = Tuple.Create("SystemUsers", inData?.ToString() ?? "");
@@ -152,13 +152,13 @@ class StockMovement : IMappingDefinition, IStatistics
                         return inData?.ToString() ?? "";
 
                 }),
-            new (SourceColumnName: "stock_holding_group_id", DestinationColumnName: "Stock_Holding_Group_ID", ConverterDelegate: inData =>
+            new (sourceColumnName: "stock_holding_group_id", targetColumnName: "Stock_Holding_Group_ID", transformFunc: inData =>
             {
                 StockHoldingGroup? itemStockType = inData == null ? null : (Enum.TryParse<StockHoldingGroup>(inData.ToString(), true, out StockHoldingGroup tmpDis) ? tmpDis : null);
                 return itemStockType == null ? "NULL" : ExportHandler._convertStockHoldingGroup(itemStockType.Value);
             }),
-            new (SourceColumnName: "product_id", DestinationColumnName: "Product_ID",
-                ConverterDelegate: inData =>
+            new (sourceColumnName: "product_id", targetColumnName: "Product_ID",
+                transformFunc: inData =>
                 {
                     if (inData == null) return null;
                     var key = Tuple.Create("Product", inData?.ToString() ?? "");
@@ -169,17 +169,17 @@ class StockMovement : IMappingDefinition, IStatistics
                         return inData?.ToString() ?? "";
 
                 }),
-            new (SourceColumnName: "store_id", DestinationColumnName: "Store_ID", ConverterDelegate: inData =>
+            new (sourceColumnName: "store_id", targetColumnName: "Store_ID", transformFunc: inData =>
             {
                return ExportHandler.StoreId.ToString();
             }),
-             new (SourceColumnName: "stock_item_id", DestinationColumnName: "Stock_Item_ID", ConverterDelegate: inData =>
+             new (sourceColumnName: "stock_item_id", targetColumnName: "Stock_Item_ID", transformFunc: inData =>
             {
                 var item = ExportHandler.StockItemTrackingList.FirstOrDefault(i => i.PhoenixStockItemId == Convert.ToInt64(inData));
                 return item == null ? inData.ToString() : item.CashPosStockItemId.ToString();
             }),
-            new (SourceColumnName: "prev_count_val", DestinationColumnName: "Prev_Count_Val"),
-            new (SourceColumnName: "new_count_val", DestinationColumnName: "New_Count_Val"),
+            new (sourceColumnName: "prev_count_val", targetColumnName: "Prev_Count_Val"),
+            new (sourceColumnName: "new_count_val", targetColumnName: "New_Count_Val"),
         ];
     }
 }

@@ -176,9 +176,9 @@ internal class LayBye : IMappingDefinition, IStatistics
                         out var parsedValue))
                         return parsedValue switch
                         {
-                            IdentityType.National_ID => "1",
+                            IdentityType.SouthAfricanId => "1",
                             IdentityType.Passport => "2",
-                            IdentityType.Driving_Licence => "3",
+                            IdentityType.DriverLicense => "3",
                             IdentityType.Company_Id => "4",
                             _ => "1"
                         };

@@ -132,7 +132,7 @@ class SystemUsers : IMappingDefinition, IStatistics
                         true when identityType == IdentityType.Passport => "1",
                         true when identityType == IdentityType.SocialInsuranceNumber => "2",
                         true when identityType == IdentityType.DriverLicense => "3",
-                        true when identityType == IdentityType.IDNumber => "4",
+                        true when identityType == IdentityType.SouthAfricanId => "4",
                         _ => "1",
                     };
                 }),
@@ -210,7 +210,7 @@ class SystemUsers : IMappingDefinition, IStatistics
                 {
                     return inData == null ? null : Enum.TryParse(inData.ToString(), true, out Ethnicity ethnicity) switch
                     {
-                        true when ethnicity == Ethnicity.None => null,
+                        true when ethnicity == Ethnicity.NotSet => null,
                         true when ethnicity == Ethnicity.Asian => "1",
                         true when ethnicity == Ethnicity.Coloured => "2",
                         true when ethnicity == Ethnicity.Black => "3",

@@ -20,7 +20,7 @@ namespace CashPosExport.TableMappings
     {
    
 
-        public static long LastIdentityValue = 0;
+        public long LastIdentityValue { get; set; } = 0;
         #region IMapp implementation
         public bool ResetSequence { get; } = true;
            public string Key { get { return "CashierSession"; } } // Add key for storing in memory.

@@ -44,6 +44,7 @@ namespace CashPosExport.TableMappings
         public int TotalRecords { get; set; }
         public List<Tuple<string, Func<NpgsqlDataReader, string>>> ?CustomManualInserts { get; set; } 
         public List<string> ?CustomPostSqlCommands { get; set; } 
+        public long LastIdentityValue { get; set; }
         public Func<SqlServerHelper, SqlConnection, NpgsqlDataReader, CancellationToken, Task<Result<bool>>> ?CheckExistsInTargetAsync { get { return null; } }
 
         public Func<SqlServerHelper, PostgresSqlHelper, NpgsqlDataSource, CancellationToken, Task<Result<long>>> ?ValidateAndGetStartingPoint { get { return async (SqlServerHelper sqlHelper, PostgresSqlHelper pgHelper, NpgsqlDataSource dataSource, CancellationToken cancellationToken) =>
@@ -91,10 +92,10 @@ namespace CashPosExport.TableMappings
                 {
                     true => customerIdentityTypeTemp switch
                     {
-                        IdentityType.NONE => "1", 
-                        IdentityType.SAID => "2",
-                        IdentityType.PASSPORT => "3",
-                        IdentityType.DRIVERS => "4",
+                        IdentityType.Unknown => "1", 
+                        IdentityType.SouthAfricanId => "2",
+                        IdentityType.Passport => "3",
+                        IdentityType.DriverLicense => "4",
                         _ => "1",
                     },
                     false => "1"
@@ -134,9 +135,9 @@ namespace CashPosExport.TableMappings
                 {
                     true => customerGenderTemp switch
                     {
-                        Gender.NOT_SPECIFIED => "M",
-                        Gender.MALE => "M",
-                        Gender.FEMALE => "F",
+                        Gender.Unknown => "M",
+                        Gender.Male => "M",
+                        Gender.Female => "F",
                         _ => "M"
                     },
                     _ => "M"

@@ -183,7 +183,7 @@ internal class SingleExtensionLog : IMappingDefinition, IStatistics
                     }
                     return "NULL";
                 }
-                return holder.CashPosSSbId.ToString();
+                return holder.CashPosBuyshopId.ToString();
             })),
             new ("reversal", "Reversal" , null),
             new ("cashier_session_id", "Cashier_Session_ID" , new Func<object?, string?>(InData => {
@@ -302,7 +302,7 @@ internal class SSBPayment : IMappingDefinition, IStatistics
                     return "NULL";
                 }
                
-                return holder.CashPosSSbId.ToString();
+                return holder.CashPosBuyshopId.ToString();
             })),
             new ("store_id", "Store_ID" , new Func<object?, string?>(inData => { return ExportHandler.StoreId.ToString(); })),
             new ("vat", "Vat" , null),

@@ -13,5 +13,11 @@ public enum BuyshopStage
     [Description("Testing")]
     Testing,
     [Description("Contract Processing")]
-    ContractProcessing
+    ContractProcessing,
+    [Description("Buyshop")]
+    Buyshop,
+    [Description("Cashier")]
+    Cashier,
+    [Description("Stock")]
+    Stock
 }

@@ -27,5 +27,15 @@ public enum BuyshopTransStatus
     [Description("Converted")]
     Converted,
     [Description("Release Ready")]
-    ReleaseReady
+    ReleaseReady,
+    [Description("Stock")]
+    Stock,
+    [Description("Cashier")]
+    Cashier,
+    [Description("Sold")]
+    Sold,
+    [Description("Cancelled")]
+    Cancelled,
+    [Description("Pending Delete Approval")]
+    PendingDeleteApproval
 }

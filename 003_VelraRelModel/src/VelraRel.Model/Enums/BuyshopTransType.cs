@@ -13,5 +13,9 @@ public enum BuyshopTransType
     [Description("SSB")]
     SSB,
     [Description("Buy")]
-    Buy
+    Buy,
+    [Description("Stock")]
+    Stock,
+    [Description("Buyback")]
+    Buyback
 }

@@ -13,5 +13,13 @@ public enum CustomerType
     [Description("Buyer")]
     Buyer,
     [Description("Both")]
-    Both
+    Both,
+    [Description("Company")]
+    COMPANY,
+    [Description("Individual")]
+    INDIVIDUAL,
+    [Description("Government")]
+    GOVERNMENT,
+    [Description("Cash")]
+    CASH
 }

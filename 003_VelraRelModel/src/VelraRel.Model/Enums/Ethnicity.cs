@@ -17,5 +17,7 @@ public enum Ethnicity
     [Description("Coloured")]
     Coloured = 4,
     [Description("Other")]
-    Other = 5
+    Other = 5,
+    [Description("Asian")]
+    Asian = 6
 }

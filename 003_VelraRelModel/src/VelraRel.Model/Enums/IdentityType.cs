@@ -15,5 +15,11 @@ public enum IdentityType
     [Description("Loyalty Only")]
     LoyaltyOnly,
     [Description("Registration Doc")]
-    RegistrationDoc
+    RegistrationDoc,
+    [Description("Social Insurance Number")]
+    SocialInsuranceNumber,
+    [Description("Driver License")]
+    DriverLicense,
+    [Description("Company Id")]
+    Company_Id
 }

@@ -15,5 +15,11 @@ public enum ItemCondition
     [Description("Fair")]
     Fair,
     [Description("Bad")]
-    Bad
+    Bad,
+    [Description("Second Hand")]
+    Second_hand,
+    [Description("Second Hand With Showroom Stickers")]
+    Second_hand_with_showroom_stickers,
+    [Description("Refurb")]
+    Refurb
 }
