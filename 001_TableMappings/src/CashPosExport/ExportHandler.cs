@@ -99,8 +99,16 @@ public sealed class ExportHandler
             var query = $"SELECT {select} FROM {mapping.SourceTableName}{where} ORDER BY {orderBy} LIMIT {_settings.RecordsPerPage} OFFSET {page * _settings.RecordsPerPage}";
             await _pgHelper.ReadAsync(query, async reader =>
             {
-                if (!await ExportRowAsync(mapping, statistics, connection, reader, cancellationToken))
+                try
+                {
+                    if (!await ExportRowAsync(mapping, statistics, connection, reader, cancellationToken))
+                        errors++;
+                }
+                catch (Exception e) when (e is not OperationCanceledException)
+                {
+                    _log.WriteLine($"{mapping.Key}: row {reader[mapping.SourcePrimaryKey]} was not exported: {e.Message}");
                     errors++;
+                }
             }, cancellationToken);
             statistics.PagesProcessed++;
         }
@@ -187,8 +195,9 @@ public sealed class ExportHandler
         null or "NULL" => "NULL",
         bool b => b ? "1" : "0",
         DateTime d => Quote(d.TimeOfDay == TimeSpan.Zero ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : d.ToString("yyyy-MM-dd HH:mm:ss.fffffff", CultureInfo.InvariantCulture)),
+        DateOnly d => Quote(d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)),
         Enum e => Convert.ToInt64(e).ToString(CultureInfo.InvariantCulture),
-        IFormattable number and not Guid => number.ToString(null, CultureInfo.InvariantCulture),
+        byte or short or int or long or decimal or double or float => ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture),
         _ => Quote(value.ToString()),
     };
 

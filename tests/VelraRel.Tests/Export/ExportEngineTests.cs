@@ -24,4 +24,54 @@ public class ExportEngineTests : ExportTestBed
         var customers = (IStatistics)Mappings[0];
         Assert.Equal((3, 3, 2, 2), (customers.TotalRecords, customers.TotalRecordsInserted, customers.TotalPages, customers.PagesProcessed));
     }
+
+    [Fact]
+    public async Task A_mapping_whose_cashpos_table_cannot_be_verified_is_reported_and_skipped_while_the_others_go_on()
+    {
+        await CashPosAsync("INSERT INTO System_User (System_User_ID, Login_Name) VALUES (1, 'admin')");
+        await PhoenixAsync("""
+            INSERT INTO authentication.asp_net_users (id, oldlogin_name, first_name) VALUES (12, 'thandi', 'Thandi');
+            INSERT INTO main.trading_days (trading_day_id, trading_date) VALUES (3, '2026-03-02');
+            INSERT INTO main.cashier_sessions (cashier_session_id, trading_day_id, application_user_id) VALUES (4, 3, 12);
+            """);
+
+        var failed = await ExportAsync("SystemUsers", "Trading_Day", "CashierSession");
+
+        Assert.Equal(["Trading_Day", "CashierSession"], failed);
+        Assert.Contains("Trading_Day: skipped, Trading_Day could not be verified: Unable to verify last target row.", Log.ToString());
+        Assert.Empty(await CashPosRowsAsync("SELECT * FROM Trading_Day"));
+        Assert.Equal("thandi", Assert.Single(await CashPosRowsAsync("SELECT Login_Name FROM System_User WHERE System_User_ID = 12"))["Login_Name"]);
+    }
+
+    [Fact]
+    public async Task An_exists_check_hit_inserts_nothing_and_caches_the_cashpos_id_for_the_dependent_mapping()
+    {
+        await CashPosAsync("""
+            INSERT INTO Trading_Day (Trading_Day_ID, Trading_Date) VALUES (900, '2026-03-02');
+            INSERT INTO Cashier_Session (Cashier_Session_ID, Trading_Day_ID, Till_Point_ID) VALUES (60, 900, 1);
+            """);
+        await PhoenixAsync("""
+            INSERT INTO main.trading_days (trading_day_id, trading_date) VALUES (40, '2026-03-02');
+            INSERT INTO main.cashier_sessions (cashier_session_id, trading_day_id, till_point_id) VALUES (5, 40, 2);
+            """);
+
+        var failed = await ExportAsync("Trading_Day", "CashierSession");
+
+        Assert.Empty(failed);
+        Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Trading_Day"))["Trading_Day_ID"]);
+        Assert.Equal(0, ((IStatistics)Mappings[0]).TotalRecordsInserted);
+        Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Cashier_Session WHERE Cashier_Session_ID = 61"))["Trading_Day_ID"]);
+    }
+
+    [Fact]
+    public async Task The_start_date_placeholder_reaches_the_source_query()
+    {
+        await CashPosAsync("INSERT INTO Trading_Day (Trading_Day_ID, Trading_Date) VALUES (10, '2026-01-01')");
+        await PhoenixAsync("INSERT INTO main.trading_days (trading_day_id, trading_date) VALUES (1, '2026-02-28'), (2, '2026-03-01'), (3, '2026-03-02')");
+
+        await ExportAsync("Trading_Day");
+
+        Assert.Equal([DateTime.Parse("2026-03-01"), DateTime.Parse("2026-03-02")],
+            (await CashPosRowsAsync("SELECT Trading_Date FROM Trading_Day WHERE Trading_Day_ID > 10 ORDER BY Trading_Day_ID")).Select(r => r["Trading_Date"]));
+    }
 }

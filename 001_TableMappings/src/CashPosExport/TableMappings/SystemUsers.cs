@@ -151,7 +151,7 @@ class SystemUsers : IMappingDefinition, IStatistics
                             targetColumnName: "Gender_Code",
                             transformFunc: (inData) =>
                             {
-                                return inData != null ? inData.ToString() == "male" ? "1" : "0" : "1";
+                                return inData != null ? string.Equals(inData.ToString(), "male", StringComparison.OrdinalIgnoreCase) ? "1" : "0" : "1";
                             }),
 
            new ColumnConversionDefinition(
