@@ -13,9 +13,7 @@ public class ExportEngineTests : ExportTestBed
             INSERT INTO main.sales_transactions (sales_transaction_id, created, cashier_session_id, transaction_number, customer_id) VALUES (31, '2026-03-05', 1, 'S31', 8);
             """);
 
-        var failed = await ExportAsync("Customers", "SalesTransaction");
-
-        Assert.Empty(failed);
+        await ExportCleanlyAsync("Customers", "SalesTransaction");
         var sellers = await CashPosRowsAsync("SELECT Seller_ID, First_Name FROM Seller ORDER BY Seller_ID");
         Assert.Equal([500L, 501L, 502L, 503L], sellers.Select(r => r["Seller_ID"]));
         Assert.Equal("Pieter", sellers[2]["First_Name"]);
@@ -55,9 +53,7 @@ public class ExportEngineTests : ExportTestBed
             INSERT INTO main.cashier_sessions (cashier_session_id, trading_day_id, till_point_id) VALUES (5, 40, 2);
             """);
 
-        var failed = await ExportAsync("Trading_Day", "CashierSession");
-
-        Assert.Empty(failed);
+        await ExportCleanlyAsync("Trading_Day", "CashierSession");
         Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Trading_Day"))["Trading_Day_ID"]);
         Assert.Equal(0, ((IStatistics)Mappings[0]).TotalRecordsInserted);
         Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Cashier_Session WHERE Cashier_Session_ID = 61"))["Trading_Day_ID"]);

@@ -77,5 +77,12 @@ public abstract class ExportTestBed : IAsyncLifetime
         return await new ExportHandler(settings, _phoenix, Log).RunAsync(Mappings);
     }
 
+    /// <summary>Runs the named mappings and asserts that none failed, showing the run's report when one did.</summary>
+    protected async Task ExportCleanlyAsync(params string[] keys)
+    {
+        var failed = await ExportAsync(keys);
+        Assert.True(failed.Count == 0, $"failed: {string.Join(", ", failed)}{Environment.NewLine}{Log}");
+    }
+
     protected List<IMappingDefinition> Mappings { get; private set; }
 }

@@ -13,7 +13,7 @@ public class PeopleAndDaysExportTests : ExportTestBed
                    (22, 'anna', 'Anna', 'van der Merwe', 'dr', 'passport', 'A1234567', 'female', 'widow', 'white', NULL, NULL);
             """);
 
-        Assert.Empty(await ExportAsync("SystemUsers"));
+        await ExportCleanlyAsync("SystemUsers");
 
         var users = await CashPosRowsAsync("SELECT * FROM System_User WHERE System_User_ID > 1 ORDER BY System_User_ID");
         Assert.Equal([21L, 22L], users.Select(u => u["System_User_ID"]));
@@ -37,7 +37,7 @@ public class PeopleAndDaysExportTests : ExportTestBed
                    (6, 'Acme Metals', '2026-03-05', 'passport', 'company', 'unknown', 'stop_order', '+27 11 555 0100', false);
             """);
 
-        Assert.Empty(await ExportAsync("Customers"));
+        await ExportCleanlyAsync("Customers");
 
         var sellers = await CashPosRowsAsync("SELECT * FROM Seller WHERE Seller_ID > 300 ORDER BY Seller_ID");
         Assert.Equal(["Lerato", "Acme Metals"], sellers.Select(s => s["First_Name"]));
@@ -60,7 +60,7 @@ public class PeopleAndDaysExportTests : ExportTestBed
                    (12, 99, 3, '2026-03-03', false, NULL, NULL);
             """);
 
-        Assert.Empty(await ExportAsync("SystemUsers", "Trading_Day"));
+        await ExportCleanlyAsync("SystemUsers", "Trading_Day");
 
         var days = await CashPosRowsAsync("SELECT * FROM Trading_Day WHERE Trading_Day_ID > 70 ORDER BY Trading_Day_ID");
         Assert.Equal([71L, 72L], days.Select(d => d["Trading_Day_ID"]));
@@ -83,7 +83,7 @@ public class PeopleAndDaysExportTests : ExportTestBed
                    (10, 21, 11, 3, 'return', NULL, '2026-03-02 09:00+00');
             """);
 
-        Assert.Empty(await ExportAsync("Trading_Day", "CashierSession"));
+        await ExportCleanlyAsync("Trading_Day", "CashierSession");
 
         var sessions = await CashPosRowsAsync("SELECT * FROM Cashier_Session WHERE Cashier_Session_ID > 400 ORDER BY Cashier_Session_ID");
         Assert.Equal([401L, 402L], sessions.Select(s => s["Cashier_Session_ID"]));

@@ -26,7 +26,7 @@ internal class BuyshopTransLine : IMappingDefinition, IStatistics
     public string SourcePrimaryKey => "buyshop_trans_line_id";
 
     public List<ColumnConversionDefinition>? ColumnConversions { get; private set; }
-    public string CustomWhereFilter { get; set; } = "buyshop_transaction_id>=#start#";
+    public string CustomWhereFilter { get; set; } = "buyshop_transaction_id in (select buyshop_transaction_id from main.buyshop_transactions where linking_id is not null and notes!='Imported')";
     public string? CustomOrderBy { get; set; } = " buyshop_trans_line_id asc";
 
     public DateTime? ProcessingStartTime { get; set; }
