@@ -85,4 +85,7 @@ public abstract class ExportTestBed : IAsyncLifetime
     }
 
     protected List<IMappingDefinition> Mappings { get; private set; }
+
+    /// <summary>A CashPos code as text, whichever way SQLite stored it.</summary>
+    protected static string Text(object value) => Convert.ToString(value);
 }

@@ -90,6 +90,4 @@ public class PeopleAndDaysExportTests : ExportTestBed
         Assert.Equal((71L, 33L, "1", 1500.75m, 7L), (sessions[0]["Trading_Day_ID"], sessions[0]["System_User_ID"], Text(sessions[0]["Session_Type_ID"]), sessions[0]["Cash_Float_Total"], sessions[0]["Store_ID"]));
         Assert.Equal("3", Text(sessions[1]["Session_Type_ID"]));
     }
-
-    private static string Text(object value) => Convert.ToString(value);
 }

@@ -120,6 +120,4 @@ public class SalesExportTests : ExportTestBed
         Assert.Equal((702L, "2", "4", "4", null), (returns[1]["Goods_Return_ID"], Text(returns[1]["Packaging_Type_ID"]), Text(returns[1]["Return_Action_ID"]),
             Text(returns[1]["Product_Action_ID"]), returns[1]["ReImbursement_Type_ID"]));
     }
-
-    private static string Text(object value) => Convert.ToString(value);
 }

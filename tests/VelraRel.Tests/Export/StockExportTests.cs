@@ -53,8 +53,8 @@ public class StockExportTests : ExportTestBed
         Assert.Equal((32L, null), (logs[1]["SingleExtensionLogID"], logs[1]["SSBID"]));
 
         var payments = await CashPosRowsAsync("SELECT * FROM SSB_Payment WHERE SSB_Payment_ID > 40 ORDER BY SSB_Payment_ID");
-        Assert.Equal((41L, 1001L, "3", 300m, 7L), (payments[0]["SSB_Payment_ID"], payments[0]["SSB_ID"], Convert.ToString(payments[0]["SSB_Payment_Type_ID"]), payments[0]["Amount_Paid"], payments[0]["Store_ID"]));
-        Assert.Equal((42L, null, "1"), (payments[1]["SSB_Payment_ID"], payments[1]["SSB_ID"], Convert.ToString(payments[1]["SSB_Payment_Type_ID"])));
+        Assert.Equal((41L, 1001L, "3", 300m, 7L), (payments[0]["SSB_Payment_ID"], payments[0]["SSB_ID"], Text(payments[0]["SSB_Payment_Type_ID"]), payments[0]["Amount_Paid"], payments[0]["Store_ID"]));
+        Assert.Equal((42L, null, "1"), (payments[1]["SSB_Payment_ID"], payments[1]["SSB_ID"], Text(payments[1]["SSB_Payment_Type_ID"])));
     }
 
     [Fact]
@@ -96,7 +96,7 @@ public class StockExportTests : ExportTestBed
         Assert.Equal((11L, 4000L, 21L, 110.5m, "Supplier increase"), (log["Stock_Cost_Log_ID"], log["Stock_Item_ID"], log["System_User_ID"], log["New_Cost"], log["Reason"]));
 
         var movements = await CashPosRowsAsync("SELECT * FROM Stock_Movement WHERE Stock_Movement_ID > 20 ORDER BY Stock_Movement_ID");
-        Assert.Equal((21L, "47", 0L, 0L, 1L, null, 7L), (movements[0]["Stock_Movement_ID"], Convert.ToString(movements[0]["Source_Document_Type_ID"]),
+        Assert.Equal((21L, "47", 0L, 0L, 1L, null, 7L), (movements[0]["Stock_Movement_ID"], Text(movements[0]["Source_Document_Type_ID"]),
             movements[0]["Item_Stock_Type_ID"], movements[0]["Stock_Holding_Group_ID"], movements[0]["Stock_In"], movements[0]["Stock_Out"], movements[0]["Store_ID"]));
         Assert.Equal((22L, null, 1L), (movements[1]["Stock_Movement_ID"], movements[1]["Source_Document_Type_ID"], movements[1]["Stock_Out"]));
     }
