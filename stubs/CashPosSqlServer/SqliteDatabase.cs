@@ -63,7 +63,7 @@ public sealed partial class SqliteDatabase : IDisposable
         }
         var top = SelectTop().Match(statement);
         if (top.Success)
-            statement = statement[..top.Groups["top"].Index] + statement[(top.Groups["top"].Index + top.Groups["top"].Length)..] + " LIMIT " + top.Groups["n"].Value;
+            statement = statement.Remove(top.Groups["top"].Index, top.Groups["top"].Length) + " LIMIT " + top.Groups["n"].Value;
 
         using var command = _connection.CreateCommand();
         command.CommandText = statement;

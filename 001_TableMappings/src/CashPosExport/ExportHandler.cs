@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using System.Globalization;
-using System.Text;
 using CashPosExport.DataObjects;
 using CashPosExport.Helpers;
 using CashPosExport.Interfaces;
@@ -115,7 +114,7 @@ public sealed class ExportHandler
 
         foreach (var command in mapping.CustomPostSqlCommands ?? [])
         {
-            if (!await _sqlHelper.ExecuteSqlNonQueryAsync(command, $"{mapping.Key}: post command", cancellationToken))
+            if (!await _sqlHelper.ExecuteSqlNonQueryAsync(command, connection, $"{mapping.Key}: post command", cancellationToken))
                 errors++;
         }
 
@@ -161,7 +160,7 @@ public sealed class ExportHandler
 
         var table = mapping.TargetTableName;
         var insert = $"SET IDENTITY_INSERT {table} ON; INSERT INTO {table} ({string.Join(", ", columns)}) VALUES ({string.Join(", ", values)}); SET IDENTITY_INSERT {table} OFF";
-        if (!await _sqlHelper.ExecuteSqlNonQueryAsync(insert, $"{mapping.Key}: insert of row {phoenixId}", cancellationToken))
+        if (!await _sqlHelper.ExecuteSqlNonQueryAsync(insert, connection, $"{mapping.Key}: insert of row {phoenixId}", cancellationToken))
             return false;
         if (mapping.ResetSequence)
             mapping.LastIdentityValue = cashPosId;
@@ -171,7 +170,7 @@ public sealed class ExportHandler
 
         var succeeded = true;
         foreach (var (description, makeSql) in mapping.CustomManualInserts ?? [])
-            succeeded &= await _sqlHelper.ExecuteSqlNonQueryAsync(makeSql(reader), $"{mapping.Key}: {description}", cancellationToken);
+            succeeded &= await _sqlHelper.ExecuteSqlNonQueryAsync(makeSql(reader), connection, $"{mapping.Key}: {description}", cancellationToken);
         return succeeded;
     }
 
@@ -201,5 +200,5 @@ public sealed class ExportHandler
         _ => Quote(value.ToString()),
     };
 
-    private static string Quote(string text) => new StringBuilder("'").Append(text.Replace("'", "''")).Append('\'').ToString();
+    private static string Quote(string text) => "'" + text.Replace("'", "''") + "'";
 }

@@ -59,6 +59,19 @@ public sealed class SqlServerHelper(string connectionString)
         try
         {
             await using var connection = await OpenConnectionAsync(cancellationToken);
+            return await ExecuteSqlNonQueryAsync(sqlCommand, connection, logicDescription, cancellationToken);
+        }
+        catch (Exception e) when (e is SqlException or InvalidOperationException)
+        {
+            Report<bool>(logicDescription, e);
+            return false;
+        }
+    }
+
+    public async Task<bool> ExecuteSqlNonQueryAsync(string sqlCommand, SqlConnection connection, string logicDescription, CancellationToken cancellationToken)
+    {
+        try
+        {
             await using var command = new SqlCommand(sqlCommand, connection);
             await command.ExecuteNonQueryAsync(cancellationToken);
             return true;
