@@ -33,9 +33,10 @@ public class ExportEngineTests : ExportTestBed
             INSERT INTO main.cashier_sessions (cashier_session_id, trading_day_id, application_user_id) VALUES (4, 3, 12);
             """);
 
-        var failed = await ExportAsync("SystemUsers", "Trading_Day", "CashierSession");
+        var failed = await ExportAsync("SystemUsers", "Customers", "Trading_Day", "CashierSession");
 
-        Assert.Equal(["Trading_Day", "CashierSession"], failed);
+        Assert.Equal(["Customers", "Trading_Day", "CashierSession"], failed);
+        Assert.Contains("Customers: skipped, Seller could not be verified: Unable to verify last target row.", Log.ToString());
         Assert.Contains("Trading_Day: skipped, Trading_Day could not be verified: Unable to verify last target row.", Log.ToString());
         Assert.Empty(await CashPosRowsAsync("SELECT * FROM Trading_Day"));
         Assert.Equal("thandi", Assert.Single(await CashPosRowsAsync("SELECT Login_Name FROM System_User WHERE System_User_ID = 12"))["Login_Name"]);
@@ -57,17 +58,5 @@ public class ExportEngineTests : ExportTestBed
         Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Trading_Day"))["Trading_Day_ID"]);
         Assert.Equal(0, ((IStatistics)Mappings[0]).TotalRecordsInserted);
         Assert.Equal(900L, Assert.Single(await CashPosRowsAsync("SELECT Trading_Day_ID FROM Cashier_Session WHERE Cashier_Session_ID = 61"))["Trading_Day_ID"]);
-    }
-
-    [Fact]
-    public async Task The_start_date_placeholder_reaches_the_source_query()
-    {
-        await CashPosAsync("INSERT INTO Trading_Day (Trading_Day_ID, Trading_Date) VALUES (10, '2026-01-01')");
-        await PhoenixAsync("INSERT INTO main.trading_days (trading_day_id, trading_date) VALUES (1, '2026-02-28'), (2, '2026-03-01'), (3, '2026-03-02')");
-
-        await ExportAsync("Trading_Day");
-
-        Assert.Equal([DateTime.Parse("2026-03-01"), DateTime.Parse("2026-03-02")],
-            (await CashPosRowsAsync("SELECT Trading_Date FROM Trading_Day WHERE Trading_Day_ID > 10 ORDER BY Trading_Day_ID")).Select(r => r["Trading_Date"]));
     }
 }

@@ -21,7 +21,7 @@ public sealed class SqlServerHelper(string connectionString)
             await using var reader = await command.ExecuteReaderAsync(cancellationToken);
             return Result<T>.Successful(function(reader));
         }
-        catch (Exception e) when (e is SqlException or InvalidOperationException or InvalidCastException)
+        catch (Exception e) when (e is not OperationCanceledException)
         {
             return Report<T>(logicDescription, e);
         }
