@@ -101,14 +101,11 @@ public sealed partial class SqliteDatabase : IDisposable
         if (declared.Contains("int")) return new(name, TdsType.BigInt);
         if (declared.Contains("bit")) return new(name, TdsType.Bit);
         if (declared.Contains("dec") || declared.Contains("numeric") || declared.Contains("money")) return new(name, TdsType.Decimal, scale);
-        if (declared.Contains("float") || declared.Contains("real") || declared.Contains("double")) return new(name, TdsType.Float);
         if (declared.Contains("date") || declared.Contains("time")) return new(name, TdsType.DateTime2);
-        if (declared.Contains("uniqueidentifier")) return new(name, TdsType.Guid);
         if (declared.Contains("char") || declared.Contains("text")) return new(name, TdsType.NVarChar);
         return firstValue switch
         {
             long => new(name, TdsType.BigInt),
-            double => new(name, TdsType.Float),
             _ => new(name, TdsType.NVarChar),
         };
     }
@@ -121,10 +118,8 @@ public sealed partial class SqliteDatabase : IDisposable
         {
             TdsType.BigInt => System.Convert.ToInt64(value, invariant),
             TdsType.Bit => value is string s && bool.TryParse(s, out var b) ? b : System.Convert.ToInt64(value, invariant) != 0,
-            TdsType.Float => System.Convert.ToDouble(value, invariant),
             TdsType.Decimal => System.Convert.ToDecimal(value, invariant),
             TdsType.DateTime2 => DateTime.Parse(System.Convert.ToString(value, invariant)!, invariant),
-            TdsType.Guid => Guid.Parse(System.Convert.ToString(value, invariant)!),
             _ => System.Convert.ToString(value, invariant),
         };
     }

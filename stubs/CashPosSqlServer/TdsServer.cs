@@ -9,7 +9,7 @@ namespace CashPosSqlServer;
 /// <summary>Listens on 127.0.0.1 and answers Microsoft.Data.SqlClient: pre-login without encryption, any login, SQL batches run by <see cref="SqliteDatabase"/>.</summary>
 public sealed class TdsServer : IAsyncDisposable
 {
-    private const byte SqlBatch = 0x01, Attention = 0x06, Login7 = 0x10, PreLogin = 0x12, TabularResult = 0x04;
+    private const byte SqlBatch = 0x01, Login7 = 0x10, PreLogin = 0x12, TabularResult = 0x04;
     private const int PacketSize = 4096;
 
     private readonly SqliteDatabase _database;
@@ -53,7 +53,6 @@ public sealed class TdsServer : IAsyncDisposable
                     PreLogin => PreLoginResponse(),
                     Login7 => LoginResponse(),
                     SqlBatch => _database.Run(BatchText(payload)),
-                    Attention => new TokenWriter().Done(TokenWriter.DoneAttention, 0, 0).ToArray(),
                     _ => new TokenWriter().Done(TokenWriter.DoneFinal, 0, 0).ToArray(),
                 };
                 await WriteMessageAsync(stream, response);

@@ -8,12 +8,10 @@ namespace CashPosSqlServer;
 /// <summary>The column types the stand-in answers with.</summary>
 public enum TdsType : byte
 {
-    Guid = 0x24,
     BigInt = 0x26,
     DateTime2 = 0x2A,
     Bit = 0x68,
     Decimal = 0x6A,
-    Float = 0x6D,
     NVarChar = 0xE7,
 }
 
@@ -21,7 +19,7 @@ public sealed record TdsColumn(string Name, TdsType Type, byte Scale = 0);
 
 public sealed class TokenWriter
 {
-    public const ushort DoneFinal = 0x00, DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20;
+    public const ushort DoneFinal = 0x00, DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
     public const ushort CurCmdSelect = 0xC1;
     private static readonly byte[] Collation = [0x09, 0x04, 0xD0, 0x00, 0x34];
 
@@ -95,7 +93,6 @@ public sealed class TokenWriter
                 case TdsType.NVarChar: UShort(8000); Bytes(Collation); break;
                 case TdsType.Decimal: Byte(17); Byte(38); Byte(column.Scale); break;
                 case TdsType.DateTime2: Byte(7); break;
-                case TdsType.Guid: Byte(16); break;
                 case TdsType.Bit: Byte(1); break;
                 default: Byte(8); break;
             }
@@ -103,7 +100,7 @@ public sealed class TokenWriter
         }
     }
 
-    /// <summary>A ROW token; each value is already of the column's CLR type (long, bool, double, decimal, DateTime, string, Guid) or null.</summary>
+    /// <summary>A ROW token; each value is already of the column's CLR type (long, bool, decimal, DateTime, string) or null.</summary>
     public void Row(IReadOnlyList<TdsColumn> columns, object[] values)
     {
         Byte(0xD1);
@@ -119,8 +116,6 @@ public sealed class TokenWriter
             {
                 case long l: Byte(8); Long(l); break;
                 case bool b: Byte(1); Byte(b ? (byte)1 : (byte)0); break;
-                case double d: Byte(8); Bytes(BitConverter.GetBytes(d)); break;
-                case Guid g: Byte(16); Bytes(g.ToByteArray()); break;
                 case decimal m: DecimalValue(m, columns[i].Scale); break;
                 case DateTime t: DateTime2Value(t); break;
                 default:

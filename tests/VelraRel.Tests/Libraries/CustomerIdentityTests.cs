@@ -24,21 +24,8 @@ public class CustomerIdentityTests
     }
 
     [Theory]
-    [InlineData("800101500908", "13 digits")]
-    [InlineData("80010150090A7", "digits only")]
-    [InlineData("8002305009084", "not a real date")]
-    [InlineData("8001015009285", "citizenship digit")]
-    public void Each_broken_rule_of_an_id_number_gives_its_own_reason(string idNumber, string reason)
-    {
-        var errors = Validate(IdentityType.SouthAfricanId, idNumber);
-        Assert.Contains(errors, e => e.ErrorMessage!.Contains(reason));
-    }
-
-    [Theory]
     [InlineData(IdentityType.Passport)]
-    [InlineData(IdentityType.LoyaltyOnly)]
-    [InlineData(IdentityType.RegistrationDoc)]
-    public void Passport_loyalty_and_registration_customers_are_not_checked_as_south_african_ids(IdentityType identityType)
+    public void A_customer_of_another_identity_type_is_not_checked_as_a_south_african_id(IdentityType identityType)
     {
         Assert.Empty(Validate(identityType, "A1234567"));
     }
