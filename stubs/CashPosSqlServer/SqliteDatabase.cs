@@ -103,11 +103,7 @@ public sealed partial class SqliteDatabase : IDisposable
         if (declared.Contains("dec") || declared.Contains("numeric") || declared.Contains("money")) return new(name, TdsType.Decimal, scale);
         if (declared.Contains("date") || declared.Contains("time")) return new(name, TdsType.DateTime2);
         if (declared.Contains("char") || declared.Contains("text")) return new(name, TdsType.NVarChar);
-        return firstValue switch
-        {
-            long => new(name, TdsType.BigInt),
-            _ => new(name, TdsType.NVarChar),
-        };
+        return new(name, firstValue is long ? TdsType.BigInt : TdsType.NVarChar);
     }
 
     private static object Convert(object value, TdsType type)

@@ -193,7 +193,7 @@ public sealed class ExportHandler
     {
         null or "NULL" => "NULL",
         bool b => b ? "1" : "0",
-        DateTime d => Quote(d.TimeOfDay == TimeSpan.Zero ? d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)),
+        DateTime d => Quote(d.ToString(d.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)),
         DateOnly d => Quote(d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)),
         short or int or long or decimal or double or float => ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture),
         _ => Quote(value.ToString()),
