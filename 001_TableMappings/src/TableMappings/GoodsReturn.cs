@@ -214,7 +214,7 @@ internal class GoodsReturn : IMappingDefinition, IStatistics
                 var InSessionId = InData?.ToString() ?? "";
                 var newSessionId = ExportHandler._mappingCache
                     .GetValueOrDefault(Tuple.Create("CashierSession", InSessionId));
-                return newSessionId.ToString();
+                return newSessionId == 0 ? null : newSessionId.ToString();
             },
                 outputType: null,
                 isPhotoFile: false),
@@ -296,7 +296,7 @@ internal class GoodsReturn : IMappingDefinition, IStatistics
                 var InSessionId = InData?.ToString() ?? "";
                 var newSessionId = ExportHandler._mappingCache
                     .GetValueOrDefault(Tuple.Create("CashierSession", InSessionId));
-                return newSessionId.ToString();
+                return newSessionId == 0 ? null : newSessionId.ToString();
             },
                 outputType: null,
                 isPhotoFile: false),

@@ -77,7 +77,7 @@ internal sealed class LayByePayment : IMappingDefinition, IStatistics
                                                         }
                                                         string inData= InData?.ToString() ?? "";
 
-                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", inData)).ToString();
+                                                        return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", inData), out var sessionId) ? sessionId.ToString() : "NULL";
 
                                                     }),//Cashier_Session_ID/CashierSession, int
                                                     new("lay_bye_id", "Lay_Bye_ID", InData =>

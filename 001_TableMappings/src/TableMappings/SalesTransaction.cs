@@ -76,7 +76,7 @@ internal sealed class SalesTransaction : IMappingDefinition, IStatistics
                                                         }
 
                                                         string data = inData?.ToString() ?? "";
-                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", data)).ToString();
+                                                        return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", data), out var sessionId) ? sessionId.ToString() : null;
 
                                                     }),//Session_ID, int
                                                     new ("discount_percentage", "Discount_Percentage" ),//decimal(18,6)

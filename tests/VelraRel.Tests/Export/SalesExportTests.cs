@@ -55,7 +55,8 @@ public class SalesExportTests : ExportTestBed
             INSERT INTO main.sales_transactions (sales_transaction_id, created, cashier_session_id, transaction_number, customer_id, transaction_total,
                 sales_transaction_type_id, sales_status_id, discount_authorizer_id)
             VALUES (50, '2026-03-02 11:00+00', 9, 'S-50', 4, 99.99, 'wholesale', 'parked', 77),
-                   (51, '2026-03-02 12:00+00', 9, 'S-51', 4, 10, 'retail', NULL, NULL);
+                   (51, '2026-03-02 12:00+00', 3, 'S-51', 4, 10, 'retail', NULL, NULL);
+            UPDATE main.sales_transactions SET completed = '2026-03-02 12:30+00' WHERE sales_transaction_id = 50;
             INSERT INTO main.sales_transaction_lines (sale_transaction_line_id, product_id, quantity, rpp, sales_transaction_id, serial_number, stock_item_id, is_vat)
             VALUES (70, 900, 1, 99.99, 50, 'SN,12345', 4000, true),
                    (71, 901, 2, 5, 51, 'ABCDEFGHIJ,ABCDEFGHIJ,ABCDEFGHIJ,ABCDEFGHIJ,ABCDEFGHIJ,X', NULL, false);
@@ -67,7 +68,7 @@ public class SalesExportTests : ExportTestBed
         Assert.Equal([2001L, 2002L], sales.Select(s => s["Sales_Transaction_ID"]));
         Assert.Equal((401L, "2", "6", 77L, 99.99m, 7L), (sales[0]["Cashier_Session_ID"], Text(sales[0]["Sales_Transaction_Type_ID"]), Text(sales[0]["Sales_Status_ID"]),
             sales[0]["Discount_Authorizer_ID"], sales[0]["Transaction_Total"], sales[0]["Store_ID"]));
-        Assert.Equal(("1", null), (Text(sales[1]["Sales_Transaction_Type_ID"]), sales[1]["Sales_Status_ID"]));
+        Assert.Equal(("1", null, null), (Text(sales[1]["Sales_Transaction_Type_ID"]), sales[1]["Sales_Status_ID"], sales[1]["Cashier_Session_ID"]));
 
         var lines = await CashPosRowsAsync("SELECT * FROM Sales_Transaction_Line WHERE Sale_Transaction_Line_ID > 8000 ORDER BY Sale_Transaction_Line_ID");
         Assert.Equal((2001L, "SN12345", 4000L, true), (lines[0]["Sales_Transaction_ID"], lines[0]["Serial_Number"], lines[0]["Stock_Item_ID"], lines[0]["is_Vat"]));
@@ -98,7 +99,7 @@ public class SalesExportTests : ExportTestBed
         Assert.Equal((602L, null, "4", 300m), (layByes[1]["Lay_Bye_ID"], layByes[1]["Identity_Type_ID"], Text(layByes[1]["Lay_Bye_Status_ID"]), layByes[1]["Purchase_Amount"]));
 
         var payment = Assert.Single(await CashPosRowsAsync("SELECT * FROM Lay_Bye_Payment WHERE Lay_Bye_Payment_ID > 650"));
-        Assert.Equal((651L, 602L, 0L, 250m, false), (payment["Lay_Bye_Payment_ID"], payment["Lay_Bye_ID"], payment["Cashier_Session_ID"], payment["Amount_Paid"], payment["Refunded"]));
+        Assert.Equal((651L, 602L, null, 250m, false), (payment["Lay_Bye_Payment_ID"], payment["Lay_Bye_ID"], payment["Cashier_Session_ID"], payment["Amount_Paid"], payment["Refunded"]));
     }
 
     [Fact]
@@ -117,7 +118,7 @@ public class SalesExportTests : ExportTestBed
         var returns = await CashPosRowsAsync("SELECT * FROM Goods_Return WHERE Goods_Return_ID > 700 ORDER BY Goods_Return_ID");
         Assert.Equal((701L, "3", "2", "2", "2", 70L, 7L), (returns[0]["Goods_Return_ID"], Text(returns[0]["Packaging_Type_ID"]), Text(returns[0]["Return_Action_ID"]),
             Text(returns[0]["Product_Action_ID"]), Text(returns[0]["ReImbursement_Type_ID"]), returns[0]["Sales_Transaction_Line_ID"], returns[0]["Store_ID"]));
-        Assert.Equal((702L, "2", "4", "4", null), (returns[1]["Goods_Return_ID"], Text(returns[1]["Packaging_Type_ID"]), Text(returns[1]["Return_Action_ID"]),
-            Text(returns[1]["Product_Action_ID"]), returns[1]["ReImbursement_Type_ID"]));
+        Assert.Equal((702L, "2", "4", "4", null, null), (returns[1]["Goods_Return_ID"], Text(returns[1]["Packaging_Type_ID"]), Text(returns[1]["Return_Action_ID"]),
+            Text(returns[1]["Product_Action_ID"]), returns[1]["ReImbursement_Type_ID"], returns[1]["Cashier_Session_ID"]));
     }
 }

@@ -49,12 +49,12 @@ public class StockExportTests : ExportTestBed
         await ExportCleanlyAsync("BuyshopTransaction", "SingleExtensionLog", "SSBPayment");
 
         var logs = await CashPosRowsAsync("SELECT * FROM SingleExtensionLog WHERE SingleExtensionLogID > 30 ORDER BY SingleExtensionLogID");
-        Assert.Equal((31L, 1001L, 50m, 25.5m, 0L), (logs[0]["SingleExtensionLogID"], logs[0]["SSBID"], logs[0]["AdminFee"], logs[0]["Interest"], logs[0]["Cashier_Session_ID"]));
+        Assert.Equal((31L, 1001L, 50m, 25.5m, null), (logs[0]["SingleExtensionLogID"], logs[0]["SSBID"], logs[0]["AdminFee"], logs[0]["Interest"], logs[0]["Cashier_Session_ID"]));
         Assert.Equal((32L, null), (logs[1]["SingleExtensionLogID"], logs[1]["SSBID"]));
 
         var payments = await CashPosRowsAsync("SELECT * FROM SSB_Payment WHERE SSB_Payment_ID > 40 ORDER BY SSB_Payment_ID");
         Assert.Equal((41L, 1001L, "3", 300m, 7L), (payments[0]["SSB_Payment_ID"], payments[0]["SSB_ID"], Text(payments[0]["SSB_Payment_Type_ID"]), payments[0]["Amount_Paid"], payments[0]["Store_ID"]));
-        Assert.Equal((42L, null, "1"), (payments[1]["SSB_Payment_ID"], payments[1]["SSB_ID"], Text(payments[1]["SSB_Payment_Type_ID"])));
+        Assert.Equal((42L, null, "1", null), (payments[1]["SSB_Payment_ID"], payments[1]["SSB_ID"], Text(payments[1]["SSB_Payment_Type_ID"]), payments[1]["Cashier_Session_ID"]));
     }
 
     [Fact]

@@ -56,7 +56,7 @@ class StockItemCount : IMappingDefinition, IStatistics
 
         var trackingRecord = ExportHandler.StockItemTrackingList.FirstOrDefault(i =>  i.PhoenixStockItemId == stockItemId);
         
-        var cashPosStockItemIdIfNotTracked = trackingRecord == null?  stockItemId :0 ;
+        var cashPosStockItemIdIfNotTracked = trackingRecord == null?  stockItemId :trackingRecord.CashPosStockItemId ;
 
         var convertedStockHoldingGroup = ExportHandler._convertStockHoldingGroup(stockHoldingGroup);
         

@@ -30,7 +30,7 @@ namespace CashPosExport.TableMappings
         public string ?TargetTableName { get { return targetTable; } set { targetTable = value; } }
 
         public string SourcePrimaryKey { get { return "customer_id"; } }
-        private string targetPrimaryKey = "Seller_Id;";
+        private string targetPrimaryKey = "Seller_Id";
         public string ?TargetPrimaryKey { get { return targetPrimaryKey; } set { targetPrimaryKey = value; } }
 
         public List<ColumnConversionDefinition> ? ColumnConversions { get; private set; }

@@ -20,7 +20,7 @@ internal class SalesTransactionLine : IMappingDefinition, IStatistics
         "sale_transaction_line_id";
     public string TargetPrimaryKey { get; set; } = "Sale_Transaction_Line_ID";
     public string CustomWhereFilter { get; set; } =
-" sales_transaction_id >= \r\n(select sales_transaction_id from  main.sales_transactions where Date(created) >= Date('#start#') Limit 1 )";
+" sales_transaction_id >= \r\n(select sales_transaction_id from  main.sales_transactions where Date(created) >= Date('#start#') order by sales_transaction_id Limit 1 )";
     public string? CustomOrderBy { get; set; } = "sale_transaction_line_id asc";
 
     public List<ColumnConversionDefinition>? ColumnConversions { get; private set; }
@@ -190,7 +190,7 @@ internal class SingleExtensionLog : IMappingDefinition, IStatistics
                 if(InData == null) return null;
                 string refNum = InData?.ToString() ?? "";
                 var val = ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", refNum));
-                return val.ToString();
+                return val == 0 ? null : val.ToString();
             } ) ),
             new ("authorizer_id", "Authorizer_ID" , new Func<object?, string?>(InData => {
                 if(InData == null) return null;
@@ -286,7 +286,7 @@ internal class SSBPayment : IMappingDefinition, IStatistics
             new ("cashier_session_id", "Cashier_Session_ID" , new Func<object?, string?>(InData => {
                 if(InData == null) return "NULL";
                 string refNum = InData?.ToString() ?? "";
-                   return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", refNum)).ToString();
+                   return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", refNum), out var val) ? val.ToString() : "NULL";
             })),
             new ("buyshop_transaction_id", "SSB_ID" , new Func<object?, string?>(InData => {
                 if(InData == null) return "NULL";
