@@ -17,6 +17,7 @@ public class CustomerIdentityTests
     public void A_valid_south_african_id_number_passes_and_a_wrong_one_fails_with_its_reason()
     {
         Assert.Empty(Validate(IdentityType.SouthAfricanId, "8001015009087"));
+        Assert.Empty(Validate(IdentityType.SouthAfricanId, null));
 
         var errors = Validate(IdentityType.SouthAfricanId, "8001015009088");
         Assert.NotEmpty(errors);

@@ -26,9 +26,9 @@ namespace VelroLin.Common.Attributes
                 identitytype = value1;
                 customerIdNumber = instance?.GetType()?.GetProperty("IdNumber")?.GetValue(instance) as string;
             }
-            else if (value is string idnumber)
+            else if (value is string or null)
             {
-                customerIdNumber = idnumber;
+                customerIdNumber = value as string;
                 identitytype = instance?.GetType()?.GetProperty("CustomerIdentityType")?.GetValue(instance) as IdentityType?;
             }
 

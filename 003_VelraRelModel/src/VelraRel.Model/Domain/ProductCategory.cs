@@ -85,13 +85,13 @@ public class ProductCategory
     public virtual ICollection<ProductCategory> ProductCategories { get; set; } = new HashSet<ProductCategory>();
 
     public ProductCategory ProductCategoryParent { 
-        get  =>  _parentCategory ?? throw new System.InvalidOperationException("Uninitialized property, please include it in your query: ProductCategoryParent");
+        get  =>  _parentCategory;
         set =>  _parentCategory =value; 
 
     }
 
     public WarrantyPeriod WarrantyPeriod { 
-        get  =>  _warrantyPeriod ?? throw new System.InvalidOperationException("Uninitialized property, please include it in your query: WarrantyPeriod");
+        get  =>  _warrantyPeriod;
         set =>  _warrantyPeriod =value; 
 
     }

@@ -26,7 +26,7 @@ public class SalesProductSummary
 
     [Required()]
     [Column("units_sold", TypeName="decimal(18,2)")]
-    public int UnitsSold { get; set; }
+    public decimal UnitsSold { get; set; }
 
     [Required()]
     [Column("unit_sold_cost_value", TypeName="decimal(18,2)")]

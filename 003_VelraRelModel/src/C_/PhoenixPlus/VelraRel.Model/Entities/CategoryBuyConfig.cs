@@ -80,13 +80,13 @@ namespace VelraRel.Model
 
         public ProductCategory DivisionCategory
         {
-            get => _division ?? throw new InvalidOperationException("Uninitialized property, please include it in your query: DivisionCategory");
+            get => _division;
             set => _division = value;
         }
 
         public ProductCategory ProductCategory
         {
-            get => _category ?? throw new InvalidOperationException("Uninitialized property, please include it in your query: ProductCategory");
+            get => _category;
             set => _category = value;
         }
     }

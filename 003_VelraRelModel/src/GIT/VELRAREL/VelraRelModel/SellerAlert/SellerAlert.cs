@@ -84,8 +84,6 @@ namespace VelraRel.Model
         {
             get
             {
-                if (_cancelledByUser == null)
-                    throw new InvalidOperationException("Uninitialized property, please include it in your query: ApplicationUserCancelled");
                 return _cancelledByUser;
             }
             set
@@ -99,8 +97,6 @@ namespace VelraRel.Model
         {
             get
             {
-                if (_authorizerUser == null)
-                    throw new InvalidOperationException("Uninitialized property, please include it in your query: AuthorizedByUser");
                 return _authorizerUser;
             }
             set
