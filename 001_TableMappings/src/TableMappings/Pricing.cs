@@ -101,6 +101,11 @@ internal sealed class Pricing : IMappingDefinition, IStatistics
                                                     }),//System_User_ID, int
                                                     new("stock_item_id", "Stock_Item_ID", inData=>
                                                     {
+                                                        if (inData is null)
+                                                        {
+                                                            return null;
+                                                        }
+
                                                         var stockItemDto = ExportHandler.StockItemTrackingList.FirstOrDefault(i=>i.PhoenixStockItemId == Convert.ToInt64(inData));
                                                         if (stockItemDto is null)
                                                         {

@@ -15,15 +15,17 @@ public class StockExportTests : ExportTestBed
             INSERT INTO main.pricings (pricing_id, from_date, to_date, rrp, product_id, application_user_id, stock_item_id, rrp_vat)
             VALUES (1, '2026-02-01', '2026-02-28', 100, 900, 21, 4000, 13.04),
                    (2, '2026-03-01', '2026-03-31', 120, 900, 21, 4000, 15.65),
-                   (3, '2026-03-02', '2026-03-31', 80, 901, 55, 4001, NULL);
+                   (3, '2026-03-02', '2026-03-31', 80, 901, 55, 4001, NULL),
+                   (4, '2026-03-03', '2026-03-31', 70, 902, 21, NULL, 9.13);
             """);
 
         await ExportCleanlyAsync("SystemUsers", "Pricing");
 
         var prices = await CashPosRowsAsync("SELECT * FROM Pricing WHERE Pricing_ID > 90 ORDER BY Pricing_ID");
-        Assert.Equal([91L, 92L], prices.Select(p => p["Pricing_ID"]));
+        Assert.Equal([91L, 92L, 93L], prices.Select(p => p["Pricing_ID"]));
         Assert.Equal((120m, 21L, 900L, 4000L, 7L, new DateTime(2026, 3, 1)), (prices[0]["RRP"], prices[0]["System_User_ID"], prices[0]["Product_ID"], prices[0]["Stock_Item_ID"], prices[0]["Store_ID"], prices[0]["From_Date"]));
         Assert.Equal((55L, null), (prices[1]["System_User_ID"], prices[1]["RRP_VAT"]));
+        Assert.Equal((902L, null, 70m), (prices[2]["Product_ID"], prices[2]["Stock_Item_ID"], prices[2]["RRP"]));
     }
 
     [Fact]
