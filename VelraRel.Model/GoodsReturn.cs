@@ -19,7 +19,7 @@ public class GoodsReturn
     private ApplicationUser _applicationUser;
     private CashierSession _cashierSession;
     private CashierSession _refundCashierSession;
-    private TradingDay _tradingDayId;
+    private TradingDay _tradingDay;
 
     #endregion
     [Key]
@@ -159,8 +159,8 @@ public class GoodsReturn
 
     public TradingDay TradingDay
     {
-        get => _tradingDayId;
-        set => _tradingDayId = value;
+        get => _tradingDay;
+        set => _tradingDay = value;
     }
 
 

@@ -9,11 +9,11 @@ namespace VelraRel.Model;
 [Table("propertydefinitions", Schema="main")]
 public class PropertyDefinition
 {
-    public PropertyDefinition(string description, string name, string Type)
+    public PropertyDefinition(string description, string name, string type)
     {
         Description = description;
         Name = name;
-        this.Type = Type;
+        Type = type;
     }
 
     [Required()]

@@ -10,7 +10,7 @@ namespace VelraRel.Model;
 [Table("refunds", Schema="main")]
 public class Refunds
 {
-    private CashierSession _cashuerSession;
+    private CashierSession _cashierSession;
     private Customer _customer;
 
     [Key()]
@@ -36,8 +36,8 @@ public class Refunds
     public long? SubSourceLineID { get; set; }
 
     public CashierSession CashierSession { 
-        get  =>  _cashuerSession ?? throw new System.InvalidOperationException("Uninitialized property, please include it in your query: CashierSession");
-        set  =>  _cashuerSession =value; 
+        get  =>  _cashierSession ?? throw new System.InvalidOperationException("Uninitialized property, please include it in your query: CashierSession");
+        set  =>  _cashierSession =value; 
 
     }
 

@@ -79,7 +79,7 @@ public partial class SSB
 
     [Required()]
     [Column("identity_type_id", TypeName = "identity_type")]
-    public Model.IdentityType IdentityTypeID { get; set; }
+    public IdentityType IdentityTypeID { get; set; }
 
     [Required()]
     [MaxLength(50)]

@@ -75,7 +75,7 @@ public partial class SSBItem
     public string? RedeemedIDNumber { get; set; }
 
     [Column("identity_type_id", TypeName = "identity_type")]
-    public Model.IdentityType IdentityTypeID { get; set; }
+    public IdentityType IdentityTypeID { get; set; }
 
     [Column("redeemed_date")]
     public DateTimeOffset? RedeemedDate { get; set; }

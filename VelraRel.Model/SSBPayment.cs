@@ -49,7 +49,7 @@ public partial class SSBPayment
     /// Allows SSB payments to be filtered by type
     /// </summary>
     [Column("ssb_payment_type_id", TypeName = "ssb_payment_type")]
-    public Model.SSBPaymentType SSBPaymentTypeID { get; set; }
+    public SSBPaymentType SSBPaymentTypeID { get; set; }
 
     /// <summary>
     /// Foreign key to <see cref="Model.SSBItem"/>

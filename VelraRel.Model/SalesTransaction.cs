@@ -102,16 +102,16 @@ namespace VelraRel.Model
 
         public virtual ICollection<SalesTransactionLine> SalesTransactionLines { get; set; } = new HashSet<SalesTransactionLine>();
 
-        private ApplicationUser _salesPersonId;
+        private ApplicationUser _salesPerson;
         public ApplicationUser ApplicationUser
         {
             get
             {
-                return _salesPersonId;
+                return _salesPerson;
             }
             set
             {
-                _salesPersonId = value;
+                _salesPerson = value;
             }
         }
         

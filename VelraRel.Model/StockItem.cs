@@ -12,7 +12,7 @@ namespace VelraRel.Model
     {
         private Product _product;
         private Supplier _consignmentSupplier;
-        private BuyshopTransLine buyshopTransLine;
+        private BuyshopTransLine _buyshopTransLine;
         private ApplicationUser _lockingUser;
 
         [Key]
@@ -110,8 +110,8 @@ namespace VelraRel.Model
         }
         public BuyshopTransLine BuyshopTransLine
         {
-            get => buyshopTransLine;
-            set => buyshopTransLine = value;
+            get => _buyshopTransLine;
+            set => _buyshopTransLine = value;
         }
         [Column("soiled")]
         public bool? Soiled { get; set; }

@@ -18,26 +18,26 @@ namespace VelroLin.Common.Attributes
         {
 
             var instance = validationContext.ObjectInstance;
-            IdentityType? identitytype = null;
+            IdentityType? identityType = null;
             string customerIdNumber = null;
 
-            if (value is IdentityType value1)
+            if (value is IdentityType identityTypeValue)
             {
-                identitytype = value1;
+                identityType = identityTypeValue;
                 customerIdNumber = instance?.GetType()?.GetProperty("IdNumber")?.GetValue(instance) as string;
             }
             else if (value is string or null)
             {
                 customerIdNumber = value as string;
-                identitytype = instance?.GetType()?.GetProperty("CustomerIdentityType")?.GetValue(instance) as IdentityType?;
+                identityType = instance?.GetType()?.GetProperty("CustomerIdentityType")?.GetValue(instance) as IdentityType?;
             }
 
-            if (identitytype == null)
+            if (identityType == null)
             {
                 return new ValidationResult("The identity type is not valid.", new List<string>() { "CustomerIdentityType" });
             }
 
-            if (identitytype == IdentityType.Passport || identitytype == IdentityType.LoyaltyOnly || identitytype == IdentityType.RegistrationDoc)
+            if (identityType == IdentityType.Passport || identityType == IdentityType.LoyaltyOnly || identityType == IdentityType.RegistrationDoc)
             {
                 return ValidationResult.Success;
             }
