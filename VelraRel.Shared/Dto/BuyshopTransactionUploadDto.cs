@@ -42,7 +42,6 @@ public class BuyshopTransactionUploadDto
 
     private bool _customerValidationShown;
 
-    private int _lineId;
 
     private bool _isHouseBuy = false;
 

@@ -8,7 +8,7 @@ namespace VelraRel.Shared.Dto
     {
         public long CashDisbursementId { get; set; }
 
-        public string CashDisbursementNumber { get; set; } = "Pending"!;
+        public string CashDisbursementNumber { get; set; } = "Pending";
 
         public long BranchId { get; set; }
 
@@ -38,7 +38,7 @@ namespace VelraRel.Shared.Dto
 
         public string SupplierRecieptNo { get; set; } = "Not Selected";
 
-        public byte[]? SupplierImage { get; set; } = null!;
+        public byte[]? SupplierImage { get; set; }
 
         public DisbursementCategoryDto? DisbursementCategory { get; set; }
 
