@@ -18,7 +18,7 @@ public sealed class ExportHandler
     /// <summary>(mapping key, Phoenix id) → CashPos id.</summary>
     public static ConcurrentDictionary<Tuple<string, string>, long> _mappingCache = new();
     public static ConcurrentBag<StockItemTrackingDto> StockItemTrackingList = new();
-    public static ConcurrentBag<BuyshopTransactionDto> BuyshshopTransactionTrackingList = new();
+    public static ConcurrentBag<BuyshopTransactionDto> BuyshopTransactionTrackingList = new();
     public static ConcurrentBag<BuyshopTransLineDto> BuyshopTransLinesTracking = new();
     public static long StoreId;
     public static Func<VelraRel.Model.StockHoldingGroup, string> _convertStockHoldingGroup = group => ((int)group).ToString();
@@ -57,7 +57,7 @@ public sealed class ExportHandler
     {
         _mappingCache.Clear();
         StockItemTrackingList.Clear();
-        BuyshshopTransactionTrackingList.Clear();
+        BuyshopTransactionTrackingList.Clear();
         BuyshopTransLinesTracking.Clear();
         StoreId = _settings.StoreId;
 

@@ -1,5 +1,3 @@
-#region
-
 using System.Collections.Concurrent;
 using System.Data;
 using CashPosExport.DataObjects;
@@ -7,8 +5,6 @@ using CashPosExport.Helpers;
 using CashPosExport.Interfaces;
 using Npgsql;
 using VelraRel.Model;
-
-#endregion
 
 namespace CashPosExport.TableMappings;
 
@@ -124,7 +120,7 @@ buyer_rrp_vat";
 
     public BuyshopTransLine()
     {
-        var InternalDefinitions = new List<ColumnConversionDefinition>
+        ColumnConversions = new List<ColumnConversionDefinition>
         {
             new(
                 "buyshop_trans_line_id", "Buyshop_Trans_Line_ID"),
@@ -148,7 +144,7 @@ buyer_rrp_vat";
             {
                 if (inData == null) return "1";
 
-                var retVal = Enum.TryParse(inData.ToString(), true, out ItemCondition parsedValue)
+                return Enum.TryParse(inData.ToString(), true, out ItemCondition parsedValue)
                     ? parsedValue switch
                     {
                         ItemCondition.New => "1",
@@ -159,20 +155,18 @@ buyer_rrp_vat";
                     } // Default to "1" for New
                     : // Default to "1" for New
                     "1";
-
-                return retVal;
             }),
             new("buyshop_transaction_id", "Buyshop_Transaction_ID", inData =>
             {
                 if (inData == null) return "NULL";
 
                 var transId = Convert.ToInt64(inData);
-                var buyshopTransId = ExportHandler.BuyshshopTransactionTrackingList
+                var trackedTransaction = ExportHandler.BuyshopTransactionTrackingList
                     .FirstOrDefault(i => i.PhoenixBuyshopId == transId);
 
-                if (buyshopTransId == null) return "NULL";
+                if (trackedTransaction == null) return "NULL";
 
-                return buyshopTransId.CashPosBuyshopId.ToString();
+                return trackedTransaction.CashPosBuyshopId.ToString();
             }),
             new("store_id", "Store_ID", inData => { return ExportHandler.StoreId.ToString(); }),
             new("product_category_id", "Product_Category_ID", inData =>
@@ -195,6 +189,5 @@ buyer_rrp_vat";
             new("notes", "Notes"),
             new("buyer_rrp_vat", "BuyerRRPVat"),
         };
-        ColumnConversions = InternalDefinitions;
     }
 }

@@ -50,7 +50,7 @@ namespace CashPosExport.TableMappings
 
         public Action<NpgsqlDataReader, long> AddToMapping { get; set; } = (dataReader, newVal) =>
         {
-            var track = ExportHandler.BuyshshopTransactionTrackingList;
+            var track = ExportHandler.BuyshopTransactionTrackingList;
             track.Add(new BuyshopTransactionDto()
             {
                 PhoenixBuyshopId = dataReader.GetInt64("buyshop_transaction_id"),
@@ -71,7 +71,7 @@ namespace CashPosExport.TableMappings
                 PaymentMethodId = dataReader.GetFieldValue<PaymentMethod>("payment_method_id"),
                 LinkingId = dataReader.GetGuid("linking_id"),
                 Capital = dataReader.IsDBNull("capital") ? null : dataReader.GetDecimal("capital"),
-                CustomerPayout = (decimal)dataReader.GetDecimal("customer_payout"),
+                CustomerPayout = dataReader.GetDecimal("customer_payout"),
                 DiscountedServiceFee = dataReader.IsDBNull("discounted_service_fee") ? decimal.Zero : dataReader.GetDecimal("discounted_service_fee"),
                 InitFee = dataReader.IsDBNull("initiation_fee") ? null : dataReader.GetDecimal("initiation_fee"),
                 InitFeeVat = dataReader.IsDBNull("initiation_fee_vat") ? null : dataReader.GetDecimal("initiation_fee_vat"),
@@ -89,7 +89,7 @@ namespace CashPosExport.TableMappings
 
         };
 
-        public Func<SqlServerHelper, SqlConnection, NpgsqlDataReader, CancellationToken, System.Threading.Tasks.Task<Result<bool>>> CheckExistsInTargetAsync { get; private set; } =
+        public Func<SqlServerHelper, SqlConnection, NpgsqlDataReader, CancellationToken, Task<Result<bool>>> CheckExistsInTargetAsync { get; private set; } =
             async (SqlServerHelper sqlHelper, SqlConnection sqlConnection, NpgsqlDataReader dataReader, CancellationToken cancellationToken) =>
             {
                 await Task.CompletedTask;
@@ -100,7 +100,7 @@ namespace CashPosExport.TableMappings
            async (SqlServerHelper sqlHelper, PostgresSqlHelper pgHelper, NpgsqlDataSource dataSource, CancellationToken cancellationToken) =>
            {
                var sqlText = "Select Top(1) buyshop_transaction_id from Buyshop_Transaction order by buyshop_transaction_id desc";
-               var targetresult = await sqlHelper.ExecuteSqlReaderAsync<long>(sqlText, "Get last record from target table.", (reader) =>
+               var targetResult = await sqlHelper.ExecuteSqlReaderAsync<long>(sqlText, "Get last record from target table.", (reader) =>
                {
                    if (reader.HasRows)
                    {
@@ -113,29 +113,26 @@ namespace CashPosExport.TableMappings
                    }
                }, cancellationToken);
 
-               if (!targetresult.Success || targetresult.Value == 0)
+               if (!targetResult.Success || targetResult.Value == 0)
                {
                    return Result<long>.Error("Unable to verify last target row.", null, 0L);
                }
-               var _lastProcessedValue = targetresult.Value;
+               var lastProcessedValue = targetResult.Value;
 
-               return Result<long>.Failed("null", null, _lastProcessedValue);
+               return Result<long>.Failed("null", null, lastProcessedValue);
            };
 
         public BuyshopTransaction()
         {
-            List<ColumnConversionDefinition> columnConversions = new List<ColumnConversionDefinition>(new ColumnConversionDefinition[16]);
+            var columnConversions = new List<ColumnConversionDefinition>();
 
-            int num = 0;
-
-            columnConversions[num] = new ColumnConversionDefinition(
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "buyshop_transaction_id",
                                targetColumn: "Buyshop_Transaction_ID",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "application_user_id",
                                targetColumn: "System_User_ID",
                                (object InData) =>
@@ -143,19 +140,17 @@ namespace CashPosExport.TableMappings
                                    if (InData == null)
                                        return "NULL";
                                    string strVal = InData?.ToString() ?? "";
-                                   return _mappingCache.GetValueOrDefault(Tuple.Create("SystemUsers", strVal), Convert.ToInt64(strVal)).ToString(); ;
+                                   return _mappingCache.GetValueOrDefault(Tuple.Create("SystemUsers", strVal), Convert.ToInt64(strVal)).ToString();
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "created",
                                targetColumn: "Created",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                               sourceColumns: "transaction_number",
                               targetColumn: "Transaction_Number",
                               (InData) =>
@@ -172,9 +167,8 @@ namespace CashPosExport.TableMappings
                                   return barcode!;
                               },
                               extractValueFromSourceRow: false,
-                              valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                              valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "buyshop_trans_type_id",
                                targetColumn: "Buyshop_Trans_Type_ID",
                                (object inData) =>
@@ -192,9 +186,8 @@ namespace CashPosExport.TableMappings
                                            : "1";
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "buyshop_trans_status_id",
                                targetColumn: "Buyshop_Trans_Status_ID",
                                (object inData) =>
@@ -217,9 +210,8 @@ namespace CashPosExport.TableMappings
                                            : "1";
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "customer_id",
                                targetColumn: "Seller_ID",
                                (object InData) =>
@@ -227,26 +219,23 @@ namespace CashPosExport.TableMappings
                                    if (InData == null)
                                        return "NULL";
                                    string strVal = InData?.ToString() ?? "";
-                                   return _mappingCache.GetValueOrDefault(Tuple.Create("Customers", strVal), Convert.ToInt64(strVal)).ToString(); ;
+                                   return _mappingCache.GetValueOrDefault(Tuple.Create("Customers", strVal), Convert.ToInt64(strVal)).ToString();
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                               sourceColumns: "projected_into_stock",
                               targetColumn: "Projected_into_Stock",
                               null,
                               extractValueFromSourceRow: false,
-                              valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                              valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "is_house_buy",
                                targetColumn: "is_House_Buy",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "cashier_session_id",
                                targetColumn: "Cashier_Session_ID",
                                (object InData) =>
@@ -254,13 +243,12 @@ namespace CashPosExport.TableMappings
                                    if (InData == null)
                                        return "NULL";
                                    string strVal = InData?.ToString() ?? "";
-                                   string? res = _mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", strVal)).ToString(); ;
+                                   string? res = _mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", strVal)).ToString();
                                    return (res == "0" || res == null ) ? null : res;
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "store_id",
                                targetColumn: "Store_ID",
                                (object inData) =>
@@ -268,16 +256,14 @@ namespace CashPosExport.TableMappings
                                    return StoreId.ToString()  ;
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "initiationfeepaid",
                                targetColumn: "InitiationFeePaid",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "buyshop_stage_id",
                                targetColumn: "Buyshop_Stage_ID",
                                (object inData) =>
@@ -296,23 +282,20 @@ namespace CashPosExport.TableMappings
                                            : "1";
                                },
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "comments",
                                targetColumn: "Comments",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                sourceColumns: "notes",
                                targetColumn: "Notes",
                                null,
                                extractValueFromSourceRow: false,
-                               valCheck: null);
-            num++;
-            columnConversions[num] = new ColumnConversionDefinition(
+                               valCheck: null));
+            columnConversions.Add(new ColumnConversionDefinition(
                                  sourceColumns: "payment_method_id",
                                  targetColumn: "Payment_Method_ID",
                                  (object inData) =>
@@ -332,8 +315,7 @@ namespace CashPosExport.TableMappings
                                              : "1";
                                  },
                                  extractValueFromSourceRow: false,
-                                 valCheck: null);
-            num++;
+                                 valCheck: null));
             ColumnConversions = columnConversions;
         }
     }

@@ -54,7 +54,7 @@ namespace CashPosExport.TableMappings
                     reader.Read();
                     return new CheckCashierSessionDto(reader.GetInt64(0), reader.GetInt64(1), reader.GetInt64(2));
                 }
-                return null!;
+                return null;
             }, cancellationToken);
             if (!resultExist.Success || resultExist.Value == null)
             {
@@ -79,7 +79,7 @@ namespace CashPosExport.TableMappings
             new ("application_user_id", "System_User_ID", inData =>
             {
                 if (inData == null)
-                    return null!;
+                    return null;
                 return ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers", inData.ToString() ?? ""), out var targetId)
                     ? targetId.ToString()
                     : inData.ToString() ?? "";
@@ -101,21 +101,20 @@ namespace CashPosExport.TableMappings
                 if (inData == null)
                     return "4";
 
-                var sessionType = System.Enum.TryParse<VelraRel.Model.SessionType>(inData.ToString(),true, out var  sessionTypeTemp);
-                var returnValue = sessionType switch
+                var parsed = Enum.TryParse<SessionType>(inData.ToString(),true, out var sessionType);
+                return parsed switch
                 {
-                    true => sessionTypeTemp switch
+                    true => sessionType switch
                     {
-                        VelraRel.Model.SessionType.Outbound => "4",
-                        VelraRel.Model.SessionType.Return => "3",
-                        VelraRel.Model.SessionType.Training => "1",
-                        VelraRel.Model.SessionType.Mock => "2",
-                        VelraRel.Model.SessionType.Live => "4",
+                        SessionType.Outbound => "4",
+                        SessionType.Return => "3",
+                        SessionType.Training => "1",
+                        SessionType.Mock => "2",
+                        SessionType.Live => "4",
                         _ => "4",
                     },
                     false => "4"
                 };
-                return returnValue;
             }),
             new ("store_id", "Store_ID", inData =>
             {

@@ -87,10 +87,10 @@ namespace CashPosExport.TableMappings
             new("customer_identity_type", "Identity_Type_ID", inData => {
                 if(inData==null)
                 return "1";
-                       var customerIdentityType = Enum.TryParse<IdentityType>(inData.ToString(), true, out var customerIdentityTypeTemp);
-                var retrunValue = customerIdentityType switch
+                       var parsed = Enum.TryParse<IdentityType>(inData.ToString(), true, out var customerIdentityType);
+                return parsed switch
                 {
-                    true => customerIdentityTypeTemp switch
+                    true => customerIdentityType switch
                     {
                         IdentityType.Unknown => "1", 
                         IdentityType.SouthAfricanId => "2",
@@ -100,7 +100,6 @@ namespace CashPosExport.TableMappings
                     },
                     false => "1"
                 };
-                return retrunValue;
                 }),
             new("id_number", "ID_Number"),
             new("tv_licence_no", "TV_Licence_No"),
@@ -112,10 +111,10 @@ namespace CashPosExport.TableMappings
             new("customer_trade_type", "Customer_Type_ID", inData => {
                 if(inData==null)
                 return "3";
-                       var customerType = Enum.TryParse<CustomerType>(inData.ToString(), true, out var customerityTypeTemp);
-                var returnValue = customerType switch
+                       var parsed = Enum.TryParse<CustomerType>(inData.ToString(), true, out var customerType);
+                return parsed switch
                 {
-                    true => customerityTypeTemp switch
+                    true => customerType switch
                     {
                         CustomerType.COMPANY => "2",
                         CustomerType.INDIVIDUAL => "1",
@@ -125,15 +124,14 @@ namespace CashPosExport.TableMappings
                     },
                     false => "3"
                 };
-                return returnValue;
                 }),
             new("customer_gender", "Gender", inData => {
                 if(inData==null)
                 return "M";
-                var customerGender = Enum.TryParse<Gender>(inData.ToString(), true, out var customerGenderTemp);
-                var returnValue = customerGender switch
+                var parsed = Enum.TryParse<Gender>(inData.ToString(), true, out var customerGender);
+                return parsed switch
                 {
-                    true => customerGenderTemp switch
+                    true => customerGender switch
                     {
                         Gender.Unknown => "M",
                         Gender.Male => "M",
@@ -142,7 +140,6 @@ namespace CashPosExport.TableMappings
                     },
                     _ => "M"
                 };
-                return returnValue;
                 }),
             new("sms_opt_out", "SMSOptOut"),
             new("loyalty_number", "LoyaltyNumber"),
@@ -151,10 +148,10 @@ namespace CashPosExport.TableMappings
             new ( "customer_tv_licence_type", "TV_Licence_Type", inData => {
                                 if(inData==null)
                 return "1";
-                var customerTvLicenceType = Enum.TryParse<TvLicenceType>(inData.ToString(), true, out var customerTvLicenceTypeTemp);
-                var returnValue = customerTvLicenceType switch
+                var parsed = Enum.TryParse<TvLicenceType>(inData.ToString(), true, out var customerTvLicenceType);
+                return parsed switch
                 {
-                    true => customerTvLicenceTypeTemp switch
+                    true => customerTvLicenceType switch
                     {
                         TvLicenceType.NONE => "1",
                         TvLicenceType.CASH => "1",
@@ -165,7 +162,6 @@ namespace CashPosExport.TableMappings
                     },
                     _ => "1"
                 };
-                return returnValue;
                 }),
             new ( "duplicate", "Duplicate"),
             new ( "company_vat_no", "CompanyVatNo"),

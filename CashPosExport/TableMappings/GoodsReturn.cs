@@ -196,9 +196,9 @@ internal class GoodsReturn : IMappingDefinition, IStatistics
 
                 // Use TryGetValue to avoid exceptions for missing keys
                 if (ExportHandler._mappingCache
-                        .TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var phoenixId))
+                        .TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var cashPosId))
                     return
-                        phoenixId
+                        cashPosId
                             .ToString();
 
                 return inData?.ToString() ?? ""; // Retain the original value if no mapping exists

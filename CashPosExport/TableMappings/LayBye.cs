@@ -129,8 +129,8 @@ internal class LayBye : IMappingDefinition, IStatistics
                 if (inData == null) return null;
 
                 // Use TryGetValue to avoid exceptions for missing keys
-                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var phoenixId))
-                    return phoenixId.ToString();
+                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var cashPosId))
+                    return cashPosId.ToString();
 
                 return inData?.ToString() ?? ""; // Retain the original value if no mapping exists
             },
@@ -195,8 +195,8 @@ internal class LayBye : IMappingDefinition, IStatistics
                 if (inData == null) return null;
 
                 // Use TryGetValue to avoid exceptions for missing keys
-                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SalesTransaction", inData?.ToString() ?? ""), out var phoenixId))
-                    return phoenixId.ToString();
+                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SalesTransaction", inData?.ToString() ?? ""), out var cashPosId))
+                    return cashPosId.ToString();
 
                 return inData?.ToString() ?? ""; // Retain the original value if no mapping exists
             },
@@ -267,8 +267,8 @@ internal class LayBye : IMappingDefinition, IStatistics
                 if (inData == null) return null;
 
                 // Use TryGetValue to avoid exceptions for missing keys
-                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var phoenixId))
-                    return phoenixId.ToString();
+                if (ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers", inData?.ToString() ?? ""), out var cashPosId))
+                    return cashPosId.ToString();
 
                 return inData?.ToString() ?? ""; // Retain the original value if no mapping exists
             },

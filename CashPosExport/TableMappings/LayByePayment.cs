@@ -55,8 +55,8 @@ internal sealed class LayByePayment : IMappingDefinition, IStatistics
         }
         else
         {
-            var count = lastRecordResult.Value;
-            return Result<long>.Failed("", null, count);
+            var lastId = lastRecordResult.Value;
+            return Result<long>.Failed("", null, lastId);
 
         }
     };
@@ -75,9 +75,9 @@ internal sealed class LayByePayment : IMappingDefinition, IStatistics
                                                         {
                                                             return "NULL";
                                                         }
-                                                        string inData= InData?.ToString() ?? "";
+                                                        string phoenixId= InData?.ToString() ?? "";
 
-                                                        return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", inData), out var sessionId) ? sessionId.ToString() : "NULL";
+                                                        return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", phoenixId), out var sessionId) ? sessionId.ToString() : "NULL";
 
                                                     }),//Cashier_Session_ID/CashierSession, int
                                                     new("lay_bye_id", "Lay_Bye_ID", InData =>
@@ -86,9 +86,9 @@ internal sealed class LayByePayment : IMappingDefinition, IStatistics
                                                         {
                                                             return "NULL";
                                                         }
-                                                        string inData= InData?.ToString() ?? "";
+                                                        string phoenixId= InData?.ToString() ?? "";
 
-                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("LayBye", inData),Convert.ToInt64(inData)).ToString();
+                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("LayBye", phoenixId),Convert.ToInt64(phoenixId)).ToString();
 
                                                     }),//Lay_Bye_ID/LayBye int
                                                     new("refunded", "Refunded"),//boolean

@@ -56,8 +56,8 @@ internal sealed class Pricing : IMappingDefinition, IStatistics
         }
         else
         {
-            var count = lastRecordResult.Value;
-            return Result<long>.Failed("", null, count);
+            var lastId = lastRecordResult.Value;
+            return Result<long>.Failed("", null, lastId);
 
         }
     };

@@ -55,8 +55,8 @@ internal sealed class SalesTransaction : IMappingDefinition, IStatistics
         }
         else
         {
-            var count = lastRecordResult.Value;
-            return Result<long>.Failed("", null, count);
+            var lastId = lastRecordResult.Value;
+            return Result<long>.Failed("", null, lastId);
 
         }
     };
@@ -111,9 +111,9 @@ internal sealed class SalesTransaction : IMappingDefinition, IStatistics
                                                         {
                                                             return null;
                                                         }
-                                                        string inData= InData?.ToString() ?? "";
+                                                        string phoenixId= InData?.ToString() ?? "";
 
-                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("Customers", inData),Convert.ToInt64(inData)).ToString();
+                                                        return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("Customers", phoenixId),Convert.ToInt64(phoenixId)).ToString();
 
                                                     }),//Client_ID/Customers
                                                     new("transaction_total", "Transaction_Total"),//money
@@ -125,24 +125,22 @@ internal sealed class SalesTransaction : IMappingDefinition, IStatistics
                                                         {
                                                             return "NULL";
                                                         }
-                                                        var rightResult =   Enum.TryParse(inData.ToString(), true,out Model.SalesTransactionType result);
-                                                        var returnValue= rightResult ? (result switch
+                                                        var parsed =   Enum.TryParse(inData.ToString(), true,out Model.SalesTransactionType result);
+                                                        return parsed ? (result switch
                                                         {
                                                             Model.SalesTransactionType.Retail=> 1,
                                                             Model.SalesTransactionType.Wholesale=> 2,
                                                             Model.SalesTransactionType.Quote=> 3,
                                                             _=> 1
                                                         }).ToString() : "1";
-
-                                                        return returnValue;
                                                     }),
                                                     new("sales_status_id", "Sales_Status_ID", inData=>{
                                                         if (inData is null)
                                                         {
                                                             return "NULL";
                                                         }
-                                                        var rightResult =   Enum.TryParse(inData.ToString(), true,out Model.SalesStatus result);
-                                                        var returnValue= rightResult ? (result switch
+                                                        var parsed =   Enum.TryParse(inData.ToString(), true,out Model.SalesStatus result);
+                                                        return parsed ? (result switch
                                                         {
                                                             Model.SalesStatus.Completed=> 1,
                                                             Model.SalesStatus.LayBye => 4,//fully
@@ -156,8 +154,6 @@ internal sealed class SalesTransaction : IMappingDefinition, IStatistics
                                                             Model.SalesStatus.Parked => 6,
                                                             _=> 1
                                                         }).ToString() : "1";
-
-                                                        return returnValue;
                                                     }),
                                                     new("store_id", "Store_ID", inData =>
                                                     {

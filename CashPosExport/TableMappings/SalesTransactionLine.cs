@@ -30,31 +30,31 @@ internal class SalesTransactionLine : IMappingDefinition, IStatistics
         ColumnConversions = new List<ColumnConversionDefinition>
         {
         new ("sale_transaction_line_id", "Sale_Transaction_Line_ID" , null),
-       new ("product_id", "Product_ID" , new Func<object?, string?>(inData =>
+       new ("product_id", "Product_ID" , inData =>
        {
            if (inData == null) return null;
            return ExportHandler._mappingCache.TryGetValue(Tuple.Create("Product",inData?.ToString() ?? ""), out long value)
                ? value.ToString() : inData?.ToString() ?? "";
-      })),
+      }),
         new ("quantity", "Quantity" , null),
         new("rpp","RPP" , null),
         new ("discount_percentage", "Discount_Percentage" , null),
         new ("discount_amount", "Discount_Amount" , null),
         new ("is_vat", "is_Vat" , null),
         new ("vat", "Vat" , null),
-          new ("sales_transaction_id", "Sales_Transaction_ID" , new Func<object?, string?>(inData =>
+          new ("sales_transaction_id", "Sales_Transaction_ID" , inData =>
       {
            if (inData == null) return null;
            return ExportHandler._mappingCache.TryGetValue(Tuple.Create("SalesTransaction",inData?.ToString() ?? ""), out long value)
                ? value.ToString() : inData?.ToString() ?? "";
-      })),
-               new ("sales_person_id", "Sales_Person_ID" , new Func<object?, string?>(inData =>
+      }),
+               new ("sales_person_id", "Sales_Person_ID" , inData =>
       {
            if (inData == null) return null;
            return ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers",inData?.ToString() ?? ""), out long value)
                ? value.ToString() : inData?.ToString() ?? "";
-      })),
-        new ("serial_number", "Serial_Number" , new Func<object?, string?>(InData =>
+      }),
+        new ("serial_number", "Serial_Number" , InData =>
         {
               if(InData == null) return null;
              string serialNumber = (InData?.ToString() ?? "").Replace(",", "");
@@ -67,18 +67,18 @@ internal class SalesTransactionLine : IMappingDefinition, IStatistics
                 return serialNumber.Substring(0, 49);
             }
             return serialNumber;
-        })),
-        new ("discount_authorizer_id", "Discount_Authorizer_ID" , new Func<object?, string?>(inData =>
+        }),
+        new ("discount_authorizer_id", "Discount_Authorizer_ID" , inData =>
       {
            if (inData == null) return null;
            return ExportHandler._mappingCache.TryGetValue(Tuple.Create("SystemUsers",inData?.ToString() ?? ""), out long value)
                ? value.ToString() : inData?.ToString() ?? "";
-      })),
-       new ("stock_item_id", "Stock_Item_ID", new Func<object?, string?>(inData => {
+      }),
+       new ("stock_item_id", "Stock_Item_ID", inData => {
            var holder = ExportHandler.StockItemTrackingList.FirstOrDefault(i => i.PhoenixStockItemId == Convert.ToInt64(inData));
            if (holder == null) return inData?.ToString();
            return holder.CashPosStockItemId.ToString();
-       })) ,
+       }) ,
         new ("unit_cost", "Unit_Cost" , null),
         new ("cost_vat", "Cost_Vat" , null)
         };
@@ -170,10 +170,10 @@ internal class SingleExtensionLog : IMappingDefinition, IStatistics
         {
             new ("single_extension_logid", "SingleExtensionLogID" , null),
             new ("created", "Created" , null),
-            new ("buyshop_transaction_id","SSBID", new Func<object?, string?>(InData => {
+            new ("buyshop_transaction_id","SSBID", InData => {
                 if(InData == null) return null;
                 long ssbId = Convert.ToInt64(InData); 
-                var holder = ExportHandler.BuyshshopTransactionTrackingList.FirstOrDefault(i=> i.PhoenixBuyshopId == ssbId);
+                var holder = ExportHandler.BuyshopTransactionTrackingList.FirstOrDefault(i=> i.PhoenixBuyshopId == ssbId);
                 if (holder == null)
                 {
                     var fallBack = FallBackMap.FirstOrDefault(i=> i.BuyshopTransactionId == ssbId);
@@ -184,19 +184,19 @@ internal class SingleExtensionLog : IMappingDefinition, IStatistics
                     return "NULL";
                 }
                 return holder.CashPosBuyshopId.ToString();
-            })),
+            }),
             new ("reversal", "Reversal" , null),
-            new ("cashier_session_id", "Cashier_Session_ID" , new Func<object?, string?>(InData => {
+            new ("cashier_session_id", "Cashier_Session_ID" , InData => {
                 if(InData == null) return null;
-                string refNum = InData?.ToString() ?? "";
-                var val = ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", refNum));
+                string sessionId = InData?.ToString() ?? "";
+                var val = ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("CashierSession", sessionId));
                 return val == 0 ? null : val.ToString();
-            } ) ),
-            new ("authorizer_id", "Authorizer_ID" , new Func<object?, string?>(InData => {
+            }),
+            new ("authorizer_id", "Authorizer_ID" , InData => {
                 if(InData == null) return null;
-                string refNum = InData?.ToString() ?? "";
-                return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("SystemUsers", refNum), Convert.ToInt64(refNum)).ToString();
-            })),
+                string userId = InData?.ToString() ?? "";
+                return ExportHandler._mappingCache.GetValueOrDefault(Tuple.Create("SystemUsers", userId), Convert.ToInt64(userId)).ToString();
+            }),
             new ("service_fee", "AdminFee" , null),
             new ("interest", "Interest" , null),
             new ("new_maturity_date", "MaturityDate" , null),
@@ -283,15 +283,15 @@ internal class SSBPayment : IMappingDefinition, IStatistics
             new ("ssb_payment_id", "SSB_Payment_ID" , null),
             new ("payment_date", "Payment_Date" , null),
             new ("amount_paid", "Amount_Paid" , null),
-            new ("cashier_session_id", "Cashier_Session_ID" , new Func<object?, string?>(InData => {
+            new ("cashier_session_id", "Cashier_Session_ID" , InData => {
                 if(InData == null) return "NULL";
-                string refNum = InData?.ToString() ?? "";
-                   return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", refNum), out var val) ? val.ToString() : "NULL";
-            })),
-            new ("buyshop_transaction_id", "SSB_ID" , new Func<object?, string?>(InData => {
+                string sessionId = InData?.ToString() ?? "";
+                   return ExportHandler._mappingCache.TryGetValue(Tuple.Create("CashierSession", sessionId), out var val) ? val.ToString() : "NULL";
+            }),
+            new ("buyshop_transaction_id", "SSB_ID" , InData => {
                 if(InData == null) return "NULL";
                 long ssbId = Convert.ToInt64(InData); 
-                var holder = ExportHandler.BuyshshopTransactionTrackingList.FirstOrDefault(i=> i.PhoenixBuyshopId == ssbId);
+                var holder = ExportHandler.BuyshopTransactionTrackingList.FirstOrDefault(i=> i.PhoenixBuyshopId == ssbId);
                 if (holder == null)
                 {
                     var fallBack = FallBackMap.FirstOrDefault(i=> i.BuyshopTransactionId == ssbId);
@@ -303,10 +303,10 @@ internal class SSBPayment : IMappingDefinition, IStatistics
                 }
                
                 return holder.CashPosBuyshopId.ToString();
-            })),
-            new ("store_id", "Store_ID" , new Func<object?, string?>(inData => { return ExportHandler.StoreId.ToString(); })),
+            }),
+            new ("store_id", "Store_ID" , inData => { return ExportHandler.StoreId.ToString(); }),
             new ("vat", "Vat" , null),
-            new ("ssb_payment_type_id", "SSB_Payment_Type_ID" , new Func<object?, string?>(inData => {
+            new ("ssb_payment_type_id", "SSB_Payment_Type_ID" , inData => {
                 if(inData == null) return "NULL";
                 if(Enum.TryParse(inData.ToString(), true, out SSBPaymentType result))
                 {
@@ -320,7 +320,7 @@ internal class SSBPayment : IMappingDefinition, IStatistics
                     };
                 }
                 return "1";
-            }))
+            })
         };
     }
 

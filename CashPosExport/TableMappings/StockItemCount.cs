@@ -43,7 +43,7 @@ class StockItemCount : IMappingDefinition, IStatistics
             {
                 return ExportHandler.StockItemTrackingList.FirstOrDefault(i => i.PhoenixStockItemId == Convert.ToInt64(inData)) is {} result ?result.CashPosStockItemId.ToString() :inData.ToString();
             }),
-            new("stock_holding_group_id", "Stock_Holding_Group_ID", inData => inData!=null? Enum.TryParse<StockHoldingGroup>(inData.ToString(), true, out var enm) ?ExportHandler._convertStockHoldingGroup(enm):"NULL":"NULL" ),
+            new("stock_holding_group_id", "Stock_Holding_Group_ID", inData => inData!=null? Enum.TryParse<StockHoldingGroup>(inData.ToString(), true, out var stockHoldingGroup) ?ExportHandler._convertStockHoldingGroup(stockHoldingGroup):"NULL":"NULL" ),
             new("stock_count", "Stock_Count"),
             new("store_id", "Store_ID", inData => ExportHandler.StoreId.ToString())
         };

@@ -43,9 +43,9 @@ class StockMovement : IMappingDefinition, IStatistics
 
     public Func<SqlServerHelper, PostgresSqlHelper, NpgsqlDataSource, CancellationToken, Task<Result<long>>> ValidateAndGetStartingPoint => async (sqlHelper, pgHelper, dataSource, cancellationToken) =>
      {
-         var sql1 = "Select Top(1) stock_movement_id from stock_movement order by stock_movement_id desc";
+         var sql = "Select Top(1) stock_movement_id from stock_movement order by stock_movement_id desc";
 
-         var lastRecord = await sqlHelper.ExecuteSqlReaderAsync(sql1, "Get last record from target table.", (reader) =>
+         var lastRecord = await sqlHelper.ExecuteSqlReaderAsync(sql, "Get last record from target table.", (reader) =>
          {
              if (reader.HasRows)
              {
@@ -69,7 +69,7 @@ class StockMovement : IMappingDefinition, IStatistics
             new (sourceColumnName: "movement_date", targetColumnName: "Movement_Date"),
             new (sourceColumnName: "item_stock_type_id", targetColumnName: "Item_Stock_Type_ID", transformFunc: inData =>
             {
-                ItemStockType? itemStockType = inData == null ? null : (Enum.TryParse<ItemStockType>(inData.ToString(), true, out ItemStockType tmpDis) ? tmpDis : null);
+                ItemStockType? itemStockType = inData == null ? null : (Enum.TryParse<ItemStockType>(inData.ToString(), true, out ItemStockType parsed) ? parsed : null);
                 return itemStockType == null ? "NULL" : ExportHandler._convertItemStockType(itemStockType.Value);
             }
             ),
@@ -79,10 +79,10 @@ class StockMovement : IMappingDefinition, IStatistics
             new (sourceColumnName: "source_document_type_id", targetColumnName: "Source_Document_Type_ID", transformFunc: inData =>
             {
                 if (inData == null) return "NULL";
-                SourceDocumentType? itemStockType = inData == null ? null : (Enum.TryParse<SourceDocumentType>(inData.ToString(), true, out SourceDocumentType tmpDis) ? tmpDis : null);
+                SourceDocumentType? sourceDocumentType = inData == null ? null : (Enum.TryParse<SourceDocumentType>(inData.ToString(), true, out SourceDocumentType parsed) ? parsed : null);
 
-                if (itemStockType == null) return "NULL";
-                return itemStockType switch
+                if (sourceDocumentType == null) return "NULL";
+                return sourceDocumentType switch
                 {
                     SourceDocumentType.Other => "1",
                     SourceDocumentType.Quote => "2",
@@ -154,8 +154,8 @@ class StockMovement : IMappingDefinition, IStatistics
                 }),
             new (sourceColumnName: "stock_holding_group_id", targetColumnName: "Stock_Holding_Group_ID", transformFunc: inData =>
             {
-                StockHoldingGroup? itemStockType = inData == null ? null : (Enum.TryParse<StockHoldingGroup>(inData.ToString(), true, out StockHoldingGroup tmpDis) ? tmpDis : null);
-                return itemStockType == null ? "NULL" : ExportHandler._convertStockHoldingGroup(itemStockType.Value);
+                StockHoldingGroup? stockHoldingGroup = inData == null ? null : (Enum.TryParse<StockHoldingGroup>(inData.ToString(), true, out StockHoldingGroup parsed) ? parsed : null);
+                return stockHoldingGroup == null ? "NULL" : ExportHandler._convertStockHoldingGroup(stockHoldingGroup.Value);
             }),
             new (sourceColumnName: "product_id", targetColumnName: "Product_ID",
                 transformFunc: inData =>

@@ -36,11 +36,11 @@ class SystemUsers : IMappingDefinition, IStatistics
     public Func<SqlServerHelper, SqlConnection, NpgsqlDataReader, CancellationToken, Task<Result<bool>>>? CheckExistsInTargetAsync => async (sqlHelper, sqlConnection, reader, cancellationToken) =>
     {
 
-        var CASHPOS_USERID = reader.GetInt64(reader.GetOrdinal("id"));
-        var LOGIN_NAME = reader.GetString(reader.GetOrdinal("oldlogin_name"));
-        var escapedLoginName = LOGIN_NAME.Replace("'", "''");
+        var cashPosUserId = reader.GetInt64(reader.GetOrdinal("id"));
+        var loginName = reader.GetString(reader.GetOrdinal("oldlogin_name"));
+        var escapedLoginName = loginName.Replace("'", "''");
 
-        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [SYSTEM_USER] WHERE login_name = '{escapedLoginName}' and system_user_id='{CASHPOS_USERID}'", sqlConnection, "Check for exist user.", cancellationToken);
+        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [SYSTEM_USER] WHERE login_name = '{escapedLoginName}' and system_user_id='{cashPosUserId}'", sqlConnection, "Check for exist user.", cancellationToken);
 
         if (!result.Success)
         {
@@ -49,7 +49,7 @@ class SystemUsers : IMappingDefinition, IStatistics
 
         if (Convert.ToInt64(result.Value) > 0)
         {
-            return Result<bool>.Successful(CASHPOS_USERID.ToString(), null, true);
+            return Result<bool>.Successful(cashPosUserId.ToString(), null, true);
         }
         return Result<bool>.Successful(false);
     };

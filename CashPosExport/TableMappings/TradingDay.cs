@@ -36,39 +36,39 @@ class TradingDay : IMappingDefinition, IStatistics
     public Func<SqlServerHelper, SqlConnection, NpgsqlDataReader, CancellationToken, Task<Result<bool>>>? CheckExistsInTargetAsync => async (sqlHelper, sqlConnection, dataReader, cancellationToken) =>
     {
 
-        var tradingday_id = dataReader.GetInt64(dataReader.GetOrdinal("trading_day_id"));
-        var trading_date = dataReader.GetDateTime(dataReader.GetOrdinal("trading_date"));
+        var tradingDayId = dataReader.GetInt64(dataReader.GetOrdinal("trading_day_id"));
+        var tradingDate = dataReader.GetDateTime(dataReader.GetOrdinal("trading_date"));
 
-        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [TRADING_DAY] WHERE trading_date = '{trading_date.ToString("yyyy-MM-dd")}' and trading_day_id='{tradingday_id}'", sqlConnection, "Check for exist trading date.", cancellationToken);
+        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [TRADING_DAY] WHERE trading_date = '{tradingDate.ToString("yyyy-MM-dd")}' and trading_day_id='{tradingDayId}'", sqlConnection, "Check for exist trading date.", cancellationToken);
 
         if (!result.Success)
         {
             return Result<bool>.Error(result.Message ?? "Unable to perform exists check.");
         }
 
-        long trading_dayid = Convert.ToInt64(result.Value);
-        //if tradingday_id is different, check for existing trading_date and use that
-        if (trading_dayid == 0)
+        long existingTradingDayId = Convert.ToInt64(result.Value);
+        //if tradingDayId is different, check for existing trading_date and use that
+        if (existingTradingDayId == 0)
         {
-            result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT trading_day_id FROM [TRADING_DAY] WHERE trading_date = '{trading_date.ToString("yyyy-MM-dd")}'", sqlConnection, "Check for exist trading date.", cancellationToken);
+            result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT trading_day_id FROM [TRADING_DAY] WHERE trading_date = '{tradingDate.ToString("yyyy-MM-dd")}'", sqlConnection, "Check for exist trading date.", cancellationToken);
 
             if (!result.Success)
             {
                 return Result<bool>.Error(result.Message ?? "Unable to perform exists check.");
             }
-            trading_dayid = Convert.ToInt64(result.Value);
+            existingTradingDayId = Convert.ToInt64(result.Value);
 
             // if it still does not match, just add what needs adding
-            if (trading_dayid == 0)
+            if (existingTradingDayId == 0)
             {
 
                 return Result<bool>.Successful(false);
             }
 
-            return Result<bool>.Successful(trading_dayid.ToString(), null, true);
+            return Result<bool>.Successful(existingTradingDayId.ToString(), null, true);
         }
 
-        return Result<bool>.Successful(tradingday_id.ToString(), null, true);
+        return Result<bool>.Successful(tradingDayId.ToString(), null, true);
 
 
     };
