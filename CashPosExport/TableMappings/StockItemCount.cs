@@ -56,11 +56,11 @@ class StockItemCount : IMappingDefinition, IStatistics
 
         var trackingRecord = ExportHandler.StockItemTrackingList.FirstOrDefault(i =>  i.PhoenixStockItemId == stockItemId);
         
-        var cashPosStockItemIdIfNotTracked = trackingRecord == null?  stockItemId :trackingRecord.CashPosStockItemId ;
+        var cashPosStockItemId = trackingRecord == null?  stockItemId :trackingRecord.CashPosStockItemId ;
 
         var convertedStockHoldingGroup = ExportHandler._convertStockHoldingGroup(stockHoldingGroup);
         
-        var validationSqlCommand = $"Select Top(1) stock_item_count_id from Stock_Item_Count where stock_item_id = {cashPosStockItemIdIfNotTracked} and stock_holding_group_id={convertedStockHoldingGroup}";
+        var validationSqlCommand = $"Select Top(1) stock_item_count_id from Stock_Item_Count where stock_item_id = {cashPosStockItemId} and stock_holding_group_id={convertedStockHoldingGroup}";
                            
         var checkTargetTable = await sqlHelper.ExecuteSqlScalarAsync(
             validationSqlCommand,
