@@ -28,8 +28,8 @@ public sealed partial class SqliteDatabase : IDisposable
         }
     }
 
-    /// <summary>Runs each statement of the batch in turn; the first failure ends the batch with an ERROR token.</summary>
-    public byte[] Run(string batch)
+    /// <summary>Runs each statement of the batch in turn, with the parameters' values; the first failure ends the batch with an ERROR token.</summary>
+    public byte[] Run(string batch, IEnumerable<KeyValuePair<string, object>> parameters = null)
     {
         var tokens = new TokenWriter();
         var statements = Split(batch);
@@ -40,7 +40,7 @@ public sealed partial class SqliteDatabase : IDisposable
                 var more = i < statements.Count - 1 ? TokenWriter.DoneMore : TokenWriter.DoneFinal;
                 try
                 {
-                    RunStatement(statements[i], tokens, more);
+                    RunStatement(statements[i], parameters, tokens, more);
                 }
                 catch (Exception e) when (e is SqliteException or FormatException or InvalidCastException or OverflowException)
                 {
@@ -54,7 +54,7 @@ public sealed partial class SqliteDatabase : IDisposable
         return tokens.ToArray();
     }
 
-    private void RunStatement(string statement, TokenWriter tokens, ushort more)
+    private void RunStatement(string statement, IEnumerable<KeyValuePair<string, object>> parameters, TokenWriter tokens, ushort more)
     {
         if (IdentityInsert().IsMatch(statement))
         {
@@ -67,6 +67,7 @@ public sealed partial class SqliteDatabase : IDisposable
 
         using var command = _connection.CreateCommand();
         command.CommandText = statement;
+        foreach (var (name, value) in parameters ?? []) command.Parameters.AddWithValue(name, value);
         using var reader = command.ExecuteReader();
         if (reader.FieldCount == 0)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the store's CashPos SQL Server: the TDS side (packets, pre-login, login, SQL batches).
+// Stand-in for the store's CashPos SQL Server: the TDS side (packets, pre-login, login, SQL batches, sp_executesql calls with parameters).
 using System.Buffers.Binary;
 using System.Net;
 using System.Net.Sockets;
@@ -9,7 +9,7 @@ namespace CashPosSqlServer;
 /// <summary>Listens on 127.0.0.1 and answers Microsoft.Data.SqlClient: pre-login without encryption, any login, SQL batches run by <see cref="SqliteDatabase"/>.</summary>
 public sealed class TdsServer : IAsyncDisposable
 {
-    private const byte SqlBatch = 0x01, Login7 = 0x10, PreLogin = 0x12, TabularResult = 0x04;
+    private const byte SqlBatch = 0x01, Rpc = 0x03, Login7 = 0x10, PreLogin = 0x12, TabularResult = 0x04;
     private const int PacketSize = 4096;
 
     private readonly SqliteDatabase _database;
@@ -53,6 +53,7 @@ public sealed class TdsServer : IAsyncDisposable
                     PreLogin => PreLoginResponse(),
                     Login7 => LoginResponse(),
                     SqlBatch => _database.Run(BatchText(payload)),
+                    Rpc => RunExecuteSql(payload),
                     _ => new TokenWriter().Done(TokenWriter.DoneFinal, 0, 0).ToArray(),
                 };
                 await WriteMessageAsync(stream, response);
@@ -139,6 +140,37 @@ public sealed class TdsServer : IAsyncDisposable
     {
         var headersLength = (int)BinaryPrimitives.ReadUInt32LittleEndian(payload);
         return Encoding.Unicode.GetString(payload, headersLength, payload.Length - headersLength);
+    }
+
+    /// <summary>
+    /// An RPC request of sp_executesql: the ALL_HEADERS block, the procedure (its id or name) and option flags, then each parameter
+    /// (name, status flags, type, value): the statement, the parameters' declaration, then the values (bigint or nvarchar).
+    /// </summary>
+    private byte[] RunExecuteSql(byte[] payload)
+    {
+        using var reader = new BinaryReader(new MemoryStream(payload), Encoding.Unicode);
+        reader.BaseStream.Position = BinaryPrimitives.ReadUInt32LittleEndian(payload);
+        var procedureNameLength = reader.ReadUInt16();
+        reader.ReadBytes((procedureNameLength == 0xFFFF ? 1 : procedureNameLength) * 2 + 2);
+        var parameters = new List<KeyValuePair<string, object>>();
+        while (reader.BaseStream.Position < payload.Length)
+        {
+            var name = Encoding.Unicode.GetString(reader.ReadBytes(reader.ReadByte() * 2));
+            var type = reader.ReadBytes(2)[1];
+            if (type == (byte)TdsType.BigInt)
+            {
+                reader.ReadByte();
+                parameters.Add(new(name, reader.ReadByte() == 0 ? DBNull.Value : reader.ReadInt64()));
+            }
+            else if (type == (byte)TdsType.NVarChar)
+            {
+                reader.ReadBytes(7);
+                var length = reader.ReadUInt16();
+                parameters.Add(new(name, length == 0xFFFF ? DBNull.Value : Encoding.Unicode.GetString(reader.ReadBytes(length))));
+            }
+            else throw new NotSupportedException($"Parameter type 0x{type:X2} is not supported by the stand-in.");
+        }
+        return _database.Run((string)parameters[0].Value, parameters.Skip(2));
     }
 
     public async ValueTask DisposeAsync()
