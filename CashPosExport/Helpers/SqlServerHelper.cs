@@ -54,6 +54,21 @@ public sealed class SqlServerHelper(string connectionString)
         }
     }
 
+    public async Task<Result<object>> ExecuteSqlScalarAsync(string sqlCommand, SqlConnection connection, string logicDescription, CancellationToken cancellationToken, params SqlParameter[] parameters)
+    {
+        try
+        {
+            await using var command = new SqlCommand(sqlCommand, connection);
+            command.Parameters.AddRange(parameters);
+            var value = await command.ExecuteScalarAsync(cancellationToken);
+            return Result<object>.Successful(value is DBNull ? null : value);
+        }
+        catch (Exception e) when (e is SqlException or InvalidOperationException)
+        {
+            return Report<object>(logicDescription, e);
+        }
+    }
+
     public async Task<bool> ExecuteSqlNonQueryAsync(string sqlCommand, string logicDescription, CancellationToken cancellationToken)
     {
         try

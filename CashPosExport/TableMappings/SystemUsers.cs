@@ -38,9 +38,9 @@ class SystemUsers : IMappingDefinition, IStatistics
 
         var cashPosUserId = reader.GetInt64(reader.GetOrdinal("id"));
         var loginName = reader.GetString(reader.GetOrdinal("oldlogin_name"));
-        var escapedLoginName = loginName.Replace("'", "''");
 
-        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [SYSTEM_USER] WHERE login_name = '{escapedLoginName}' and system_user_id='{cashPosUserId}'", sqlConnection, "Check for exist user.", cancellationToken);
+        var result = await sqlHelper.ExecuteSqlScalarAsync("SELECT COUNT(0) FROM [SYSTEM_USER] WHERE login_name = @loginName and system_user_id = @systemUserId", sqlConnection, "Check for exist user.", cancellationToken,
+            new SqlParameter("@loginName", loginName), new SqlParameter("@systemUserId", cashPosUserId));
 
         if (!result.Success)
         {

@@ -39,7 +39,8 @@ class TradingDay : IMappingDefinition, IStatistics
         var tradingDayId = dataReader.GetInt64(dataReader.GetOrdinal("trading_day_id"));
         var tradingDate = dataReader.GetDateTime(dataReader.GetOrdinal("trading_date"));
 
-        var result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT COUNT(0) FROM [TRADING_DAY] WHERE trading_date = '{tradingDate.ToString("yyyy-MM-dd")}' and trading_day_id='{tradingDayId}'", sqlConnection, "Check for exist trading date.", cancellationToken);
+        var result = await sqlHelper.ExecuteSqlScalarAsync("SELECT COUNT(0) FROM [TRADING_DAY] WHERE trading_date = @tradingDate and trading_day_id = @tradingDayId", sqlConnection, "Check for exist trading date.", cancellationToken,
+            new SqlParameter("@tradingDate", tradingDate.ToString("yyyy-MM-dd")), new SqlParameter("@tradingDayId", tradingDayId));
 
         if (!result.Success)
         {
@@ -50,7 +51,8 @@ class TradingDay : IMappingDefinition, IStatistics
         //if tradingDayId is different, check for existing trading_date and use that
         if (existingTradingDayId == 0)
         {
-            result = await sqlHelper.ExecuteSqlScalarAsync($"SELECT trading_day_id FROM [TRADING_DAY] WHERE trading_date = '{tradingDate.ToString("yyyy-MM-dd")}'", sqlConnection, "Check for exist trading date.", cancellationToken);
+            result = await sqlHelper.ExecuteSqlScalarAsync("SELECT trading_day_id FROM [TRADING_DAY] WHERE trading_date = @tradingDate", sqlConnection, "Check for exist trading date.", cancellationToken,
+                new SqlParameter("@tradingDate", tradingDate.ToString("yyyy-MM-dd")));
 
             if (!result.Success)
             {
