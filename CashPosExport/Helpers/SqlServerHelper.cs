@@ -40,19 +40,8 @@ public sealed class SqlServerHelper(string connectionString)
         }
     }
 
-    public async Task<Result<object>> ExecuteSqlScalarAsync(string sqlCommand, SqlConnection connection, string logicDescription, CancellationToken cancellationToken)
-    {
-        try
-        {
-            await using var command = new SqlCommand(sqlCommand, connection);
-            var value = await command.ExecuteScalarAsync(cancellationToken);
-            return Result<object>.Successful(value is DBNull ? null : value);
-        }
-        catch (Exception e) when (e is SqlException or InvalidOperationException)
-        {
-            return Report<object>(logicDescription, e);
-        }
-    }
+    public Task<Result<object>> ExecuteSqlScalarAsync(string sqlCommand, SqlConnection connection, string logicDescription, CancellationToken cancellationToken) =>
+        ExecuteSqlScalarAsync(sqlCommand, connection, logicDescription, cancellationToken, []);
 
     public async Task<Result<object>> ExecuteSqlScalarAsync(string sqlCommand, SqlConnection connection, string logicDescription, CancellationToken cancellationToken, params SqlParameter[] parameters)
     {
